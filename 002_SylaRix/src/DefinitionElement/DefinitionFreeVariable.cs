@@ -1,0 +1,75 @@
+using System;
+using System.Text;
+
+namespace SylaRix.DefinitionElement
+{
+    /// <summary>
+    /// Free text field. Only the name and content are read, so padding, lengths, prefix and suffix
+    /// keep their defaults unless set in code.
+    /// </summary>
+    public sealed class DefinitionFreeVariable : BaseVariableDefinitionElement<string>
+    {
+        public char PadChar { get; set; } = ' ';
+        public Padding Padding { get; set; } = Padding.AssertMinLength;
+        public int MaxLength { get; set; } = 25;
+        public int MinLength { get; set; }
+        public string Prefix { get; set; } = "";
+        public string Suffix { get; set; } = "";
+
+        public DefinitionFreeVariable(Label label, string properties, byte[] elementBytes)
+        {
+            Label = label;
+            ElementCode = ElementCodeTypes.VX;
+            ElementBytes = elementBytes;
+            string[] productProperties = properties.Split(Label.cTAB);
+            ParseProperties(productProperties);
+        }
+
+        /// <summary>
+        /// properties holds the tab-separated fields. With fewer than two, indexing throws, and
+        /// that surfaces as a LabelException.
+        /// </summary>
+        void ParseProperties(string[] properties)
+        {
+            try
+            {
+                ElementName = properties[0];
+                VariableContent = Functions.DeUnicode(properties[1]);
+            }
+            catch (Exception ex)
+            {
+                throw new LabelException("Error while parsing a freeVariable element: " + properties?.ToString(), ex);
+            }
+        }
+
+        public override byte[] AssembleString()
+        {
+            var ms = new StringBuilder();
+            ms.Append(Label.cESC + ElementCode.ToString()).Append(ElementName)
+                .Append(Label.cTAB).Append(Functions.Unicode(VariableContent))
+                .Append(Label.cTAB);
+            if (Padding == Padding.PadToMinLengthOnLeftSideOfContent) ms.Append("L");
+            else if (Padding == Padding.PadToMinLengthOnRightSideOfContent) ms.Append("R");
+            else ms.Append("0");
+            // With the defaults this writes "0 00000025" before the prefix: padding flag, pad
+            // char, then min and max as four digits each.
+            ms.Append(PadChar).Append(MinLength.ToString("0000")).Append(MaxLength.ToString("0000"))
+                .Append(Functions.Unicode(Prefix)).Append(Label.cTAB)
+                .Append(Functions.Unicode(Suffix)).Append(Label.cTAB);
+            string l = ms.ToString();
+
+            byte[] b = Encoding.GetEncoding(1252).GetBytes(l);
+            ElementBytes = b;
+            return b;
+        }
+
+        internal override void EvaluateDefinitions()
+        {
+        }
+
+        internal override string GetValue()
+        {
+            return Functions.Unicode(VariableContent);
+        }
+    }
+}
