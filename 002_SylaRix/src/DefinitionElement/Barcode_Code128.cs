@@ -72,7 +72,7 @@ namespace SylaRix.DefinitionElement
             // The narrow bar width serves as the module width. A readable line exists for every
             // mode except HasNoReadable.
             LineModuleWidth = Width_NarrowBar;
-            HasReadableLine = HumanReadable != HumanReadable.HasNoReadable;
+            HasReadableLine = HumanReadable != HumanReadable.None;
         }
     }
 }

@@ -74,7 +74,7 @@ namespace SylaRix.DefinitionElement
         internal override void EvaluateDefinitions()
         {
             LineModuleWidth = Width_NarrowBar;
-            HasReadableLine = HumanReadable != HumanReadable.HasNoReadable;
+            HasReadableLine = HumanReadable != HumanReadable.None;
         }
     }
 }

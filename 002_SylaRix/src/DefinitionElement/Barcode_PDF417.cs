@@ -42,7 +42,7 @@ namespace SylaRix.DefinitionElement
             try
             {
                 Symbology = (PDF417_Symbology) short.Parse(ElementString.Substring(0, 4));
-                Height = short.Parse(ElementString.Substring(5, 2));
+                Height = short.Parse(ElementString.Substring(4, 3));
                 Columns = short.Parse(ElementString.Substring(7, 3));
                 Rows = short.Parse(ElementString.Substring(10, 3));
                 Level = short.Parse(ElementString.Substring(13, 1));

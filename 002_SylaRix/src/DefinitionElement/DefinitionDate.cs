@@ -99,7 +99,7 @@ namespace SylaRix.DefinitionElement
                     foreach (var value in item.DateTable)
                         stringBuilder.Append(value + Label.cDEL.ToString());
 
-                if (!string.IsNullOrEmpty(item.Value))
+                if (item.DateCode == DateCode.Text)
                     stringBuilder.Append(item.Value).Append(Label.cDEL);
             }
 

@@ -146,36 +146,32 @@ namespace SylaRix.DefinitionElement
         }
 
         /// <summary>
-        /// Turns the raw parts into Formula. A leading "&amp;" or "&amp;F" becomes a separate
-        /// "&amp;" entry. A reference that cannot be found in Label.DefinitionElements is dropped
-        /// without any error.
+        /// Turns the raw parts into Formula. A leading operator becomes a separate entry, and "F"
+        /// after it marks literal text. A reference that cannot be found in
+        /// Label.DefinitionElements is dropped without any error.
         /// </summary>
         internal override void EvaluateDefinitions()
         {
             Formula = new List<object>();
             foreach (var item in FormulaContent)
             {
+                string content = item;
+
+                // A leading operator, as AssembleString writes it, becomes a separate entry.
+                if (content.Length > 0 && IsOperator(content.Substring(0, 1)))
+                {
+                    Formula.Add((object)content.Substring(0, 1));
+                    content = content.Substring(1);
+                }
+
                 // A part that starts with "F" is always literal text, even when the rest looks
                 // like an element code.
-                if (item.StartsWith("F"))
+                if (content.StartsWith("F"))
                 {
-                    Formula.Add((object)item.Substring(1));
+                    Formula.Add((object)content.Substring(1));
                     continue;
                 }
 
-                string content = item;
-
-                if (content.StartsWith("&F"))
-                {
-                    Formula.Add((object)"&");
-                    content = item.Substring(2);
-                }
-                else if (content.StartsWith("&"))
-                {
-                    Formula.Add((object)"&");
-                    content = item.Substring(1);
-                }
-                
                 switch (TryToGetElementCodeType(content))
                 {
                     case ElementCodeTypes.VI:
