@@ -1,4 +1,9 @@
+using System;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {
@@ -27,6 +32,33 @@ namespace Tests
                 if (method != null) return method.Invoke(obj, args);
             }
             throw new MissingMemberException(name);
+        }
+
+        /// <summary>
+        /// Runs the action and closes each message box it shows, as a user would; returns their texts.
+        /// </summary>
+        public static string[] AnswerMessageBoxes(Action action)
+        {
+            var texts = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    texts.Add(Get<string>(box, "msgbox_text"));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return texts.ToArray();
         }
     }
 
