@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using ac.aControl;
+using PrinterDriverDLL;
 using ac.Controls;
 using System;
 using System.Windows.Forms;
@@ -156,10 +156,10 @@ namespace TorviNor.Buttons
         [Description("The image displayed on the button that is used to help the user identifyit's function if the text is ambiguous."), DefaultValue(null)]
         public Image Image
         {
-            get { return mImage; }
+            get { return mvarImage; }
             set
             {
-                mImage = value;
+                mvarImage = value;
                 Invalidate();
             }
         }
@@ -625,14 +625,14 @@ namespace TorviNor.Buttons
 
         /// <summary>
         /// Text is laid out in a rectangle inset 8 px from the top-left corner, and TextCorrection
-        /// widens it. On Linux the colour ignores ForeColor: WhiteSmoke when unselected, black when
+        /// widens it. On Linux the colour ignores TextColor: WhiteSmoke when unselected, black when
         /// selected.
         /// </summary>
         private void DrawText(Graphics g)
         {
             var strontext = StringFormatAlignment(TextAlign);
 
-            var c = ForeColor;
+            var c = TextColor;
 
             if (Global.LinuxOS)
             {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ac.Controls;
-using ac.Controls.Global;
+using static ac.Controls.Global;
 
 namespace TorviNor.Buttons
 {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ac.Controls;
-using ac.Controls.Global;
+using static ac.Controls.Global;
 
 namespace TorviNor.Buttons
 {
@@ -99,6 +99,7 @@ namespace TorviNor.Buttons
 		{
 			newEntry.Click -= ButtonClick;
 			ChildControls.Remove(newEntry);
+			picControls.Controls.Remove(newEntry);
 			RefreshControls();
 		}
 
@@ -106,6 +107,7 @@ namespace TorviNor.Buttons
 		{
 			// The index must be within ChildControls, or the list throws.
 			ChildControls[index].Click -= ButtonClick;
+			picControls.Controls.Remove(ChildControls[index]);
 			ChildControls.RemoveAt(index);
 			RefreshControls();
 		}

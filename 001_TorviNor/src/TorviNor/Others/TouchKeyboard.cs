@@ -555,9 +555,9 @@ namespace TorviNor.Others
                         Charsets[Charsets.Count - 1].SubCharsets.Add(
                             new TouchPadCharSet("Spez. " + spezCounter, temparray));
                         spezCounter++;
-                        temparray = new string[27];
+                        temparray = new string[26];
                         maxButtons = 0;
-                        buttons = 0;
+                        buttons = 1;
                     }
                     temparray[maxButtons] = val;
                     maxButtons++;
@@ -722,7 +722,7 @@ namespace TorviNor.Others
             }
             catch (Exception error)
             {
-                ac.aControl.Logger.Log(error, "", this);
+                PrinterDriverDLL.Logger.Log(error, "", this);
             }
             ((FlexButton)sender).UnSelect();
         }

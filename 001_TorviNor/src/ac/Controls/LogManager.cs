@@ -5,7 +5,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
-using ac.aControl;
+using PrinterDriverDLL;
 
 namespace ac.Controls
 {
@@ -76,7 +76,7 @@ namespace ac.Controls
                 // An empty value is treated as unset and queried again on each read.
                 if (string.IsNullOrEmpty(_localApplicationDataPath))
                 {
-                    _localApplicationDataPath = ac.aControl.Filesystem.LocalApplicationDataPath();
+                    _localApplicationDataPath = tallenex.Controls.Filesystem.LocalApplicationDataPath();
                 }
                 return _localApplicationDataPath;
             }
@@ -284,7 +284,7 @@ namespace ac.Controls
 
                         foreach (String s in sElement)
                         {
-                            String elem = ValidName(s);
+                            String elem = RemoveSpecialCharacters(s);
                             String sElementPath = "//" + sName + "/" + elem;
                             try
                             {
@@ -717,7 +717,7 @@ namespace ac.Controls
         }
 
         /// <summary>
-        /// Keeps ASCII characters from '0' to '9' and 'A' to 'z', plus '.' and '_'; everything
+        /// Keeps ASCII digits and letters, plus '.' and '_'; everything
         /// else, including non-ASCII letters, is dropped. The digit check looks at the unfiltered
         /// first character, so "1st" becomes "P1st". Null or empty input throws.
         /// </summary>
@@ -727,7 +727,7 @@ namespace ac.Controls
             var sb = new System.Text.StringBuilder();
             foreach (var c in str)
             {
-                if ((c >= '0' && c <= '9') || (c >= 'A' && c <= 'z' || c == '.' || c == '_'))
+                if ((c >= '0' && c <= '9') || (c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || c == '.' || c == '_')
                 {
                     sb.Append(c);
                 }

@@ -8,7 +8,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
-using ac.aControl;
+using PrinterDriverDLL;
 
 namespace ac.Controls
 {

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using tallenex.aControl;
+using PrinterDriverDLL;
 
 namespace tallenex.Controls
 {

@@ -11,7 +11,7 @@ namespace ac.Controls.Buttons.Others
   /// </summary>
   public class ToolStripMenuItem : System.Windows.Forms.ToolStripMenuItem, IPasswordInterface, IVersionKeyInterface
   {
-    private ac.strucPasswordInfo m_strucPasswordInfo;
+    private ac.Controls.strucPasswordInfo m_strucPasswordInfo;
 
     public ToolStripMenuItem()
       : base()
