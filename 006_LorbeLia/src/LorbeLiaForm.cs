@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Conzentra.Betaprint.WYSWYGControls;
-using Labelparser;
+using Labelparser = SylaRix;
 using LorbeLia.HelpWrappers;
 using LorbeLia.HelpWrappers.ac.NGLibrary.NWModels;
 using LorbeLia.LorbeLiaResources;
@@ -88,10 +88,10 @@ namespace LorbeLia
 
     void FillSettings()
     {
-      cmbLanguage.Items.Add("Spanish");
+      cmbLanguage.Items.Add("English");
       cmbLanguage.Items.Add("French");
       cmbLanguage.Items.Add("Italian");
-      cmbLanguage.Items.Add("English");
+      cmbLanguage.Items.Add("Spanish");
       cmbLanguage.Items.Add("German");
       cmbLanguage.Items.Add("Dutch");
       cmbLanguage.Items.Add("Czech");
@@ -275,6 +275,8 @@ namespace LorbeLia
         if (nmBackwardSpeed.Enabled) nmBackwardSpeed.Value = _printerProperties.BackwardSpeed;
         nmPrintSep.Enabled = _printerProperties.PrintSep >= 0;
         if (nmPrintSep.Enabled) nmPrintSep.Value = _printerProperties.PrintSep;
+        nmPrintCycle.Enabled = _printerProperties.PrintCycle >= 0;
+        if (nmPrintCycle.Enabled) nmPrintCycle.Value = _printerProperties.PrintCycle;
         // Target has no unsupported state, so both radio buttons are set explicitly and exactly
         // one is checked.
         rbYes.Checked = _printerProperties.Target;

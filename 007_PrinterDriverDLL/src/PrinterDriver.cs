@@ -78,5 +78,16 @@ namespace PrinterDriverDLL
         public virtual void ShowPrinterDialog(PrinterAction action)
         {
         }
+
+        /// <summary>
+        /// Opens the fonts of this driver's configuration over the given form.
+        /// </summary>
+        public virtual void ShowFontInstallerDialog(Form form)
+        {
+            if (oPrinterConfig == null)
+                GetPrinterConfig();
+            using (var dialog = new Components.Forms.FontInstallerDialog(oPrinterConfig))
+                dialog.ShowDialog(form);
+        }
     }
 }

@@ -6,6 +6,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
+using LorbeLia.HelpWrappers.ac.NGLibrary.NWModels;
 using PrinterDriverDLL;
 
 namespace LorbeLia.PrinterModels
@@ -61,19 +62,6 @@ namespace LorbeLia.PrinterModels
             public int MechanicalLength;
         }
 
-        public class PrinterConnection
-        {
-            public string ConnectionType { get; set; }
-            public string ConnectionString { get; set; }
-            public SerialPort SerialPort { get; set; }
-            public TcpClient TcpClient { get; set; }
-
-            public Stream Stream
-            {
-                get { return TcpClient != null ? (Stream)TcpClient.GetStream() : SerialPort.BaseStream; }
-            }
-        }
-
         /// <summary>The settings that SavePrinterProperties writes with advanced = true.</summary>
         private static readonly string[] AdvancedKeys = { "UseRibbon", "LateralAdvance", "SideSteps", "RibbonSpeed", "MechanicalLength" };
 
@@ -81,6 +69,12 @@ namespace LorbeLia.PrinterModels
         public bool IsConnected { get; set; }
         public string CurrentFormat { get; set; }
         public HardwareStatus HardwarePrinterStatus { get; private set; }
+
+        public override void ShowPrinterDialog(PrinterAction action)
+        {
+            using (var dialog = new LorbeLiaForm(this) { Action = action })
+                dialog.ShowDialog();
+        }
 
         public bool CreateConnection(string conType, string sConnectionString)
         {

@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Forms;
+using LorbeLia.PrinterModels;
+using PrinterDriverDLL;
+
+namespace NWHost
+{
+    /// <summary>
+    /// The labelling application's part: creates the driver, connects it to the printer, sets the
+    /// driver password and opens the printer dialog.
+    /// Usage: NWHost.exe host:port password [action]
+    /// </summary>
+    internal static class Program
+    {
+        [STAThread]
+        private static int Main(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                Console.Error.WriteLine("usage: NWHost.exe host:port password [ShowPrinterDialog|TransferCommonVariablesToPrinter]");
+                return 2;
+            }
+            Application.EnableVisualStyles();
+            PrinterDriver.PrinterAction action = args.Length > 2
+                ? (PrinterDriver.PrinterAction)Enum.Parse(typeof(PrinterDriver.PrinterAction), args[2])
+                : PrinterDriver.PrinterAction.ShowPrinterDialog;
+            var driver = new NWPrinterDriver { Password = args[1] };
+            driver.CreateConnection("TCP", args[0]);
+            driver.ShowPrinterDialog(action);
+            driver.DestroyConnection();
+            return 0;
+        }
+    }
+}
