@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -35,19 +36,45 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs the action and closes each message box it shows, as a user would; returns their texts.
+        /// Runs the action and answers each dialog it opens, one reply a dialog, as a user would:
+        /// a message box gets the button named by the reply, the password dialog the reply as its
+        /// password, a form with a text box the reply as its text, and "ESC" closes a dialog. The
+        /// replies run out into closing. Returns the texts of the message boxes.
         /// </summary>
-        public static string[] AnswerMessageBoxes(Action action)
+        public static List<string> Modal(Action action, params string[] replies)
         {
-            var texts = new System.Collections.Generic.List<string>();
-            var timer = new Timer { Interval = 100 };
+            var texts = new List<string>();
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var queue = new Queue<string>(replies);
+            var timer = new Timer { Interval = 150 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !before.Contains(f));
+                if (dialog == null)
+                    return;
+                string reply = queue.Count > 0 ? queue.Dequeue() : "ESC";
+                if (dialog.GetType().Name == "MessageBoxForm")
+                    texts.Add(Get<string>(dialog, "msgbox_text"));
+                if (reply == "ESC")
                 {
-                    texts.Add(Get<string>(box, "msgbox_text"));
-                    box.Close();
+                    dialog.Close();
+                    return;
                 }
+                var buttons = Descendants(dialog).OfType<Button>().ToList();
+                var named = buttons.FirstOrDefault(b => b.Text.Replace("&", "") == reply);
+                if (named != null)
+                {
+                    named.PerformClick();
+                    return;
+                }
+                var text = Descendants(dialog).OfType<TextBox>().FirstOrDefault();
+                if (text != null)
+                    text.Text = reply;
+                var accept = dialog.AcceptButton as Button ?? buttons.FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
+                if (accept != null)
+                    accept.PerformClick();
+                else
+                    dialog.Close();
             };
             timer.Start();
             try
@@ -58,7 +85,17 @@ namespace Tests
             {
                 timer.Stop();
             }
-            return texts.ToArray();
+            return texts;
+        }
+
+        public static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                    yield return grandChild;
+            }
         }
     }
 

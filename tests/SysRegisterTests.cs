@@ -54,7 +54,7 @@ namespace Tests
                 form.Show();
                 var key = Priv.Get<TextBox>(form, "txtUnlockKey");
                 key.Text = "AAAA-BBBB-CCCC";
-                string[] messages = Priv.AnswerMessageBoxes(() => Priv.Get<Button>(form, "cmdRegister").PerformClick());
+                var messages = Priv.Modal(() => Priv.Get<Button>(form, "cmdRegister").PerformClick());
                 Assert.Equal(new[] { "The key is not valid." }, messages);
                 Assert.Equal(Color.Red, key.ForeColor);
                 Assert.False(File.Exists(LicenseKey));
@@ -83,7 +83,7 @@ namespace Tests
                 Priv.Get<TextBox>(form, "txtName").Text = "A";
                 Priv.Get<TextBox>(form, "txtSerial").Text = "12345";
                 bool ok = true;
-                string[] messages = Priv.AnswerMessageBoxes(() => ok = (bool)Priv.Call(form, "CheckFields"));
+                var messages = Priv.Modal(() => ok = (bool)Priv.Call(form, "CheckFields"));
                 Assert.False(ok);
                 Assert.Single(messages);
                 Priv.Get<TextBox>(form, "txtName").Text = "Ann";

@@ -16,16 +16,6 @@ namespace Tests
 {
     public class TorviNorTests
     {
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
-        }
-
         private static void Click(Control control)
         {
             Priv.Call(control, "OnClick", EventArgs.Empty);
@@ -37,7 +27,7 @@ namespace Tests
             var pad = new TouchNumPad { ShowDot = true };
             var typed = new List<string>();
             pad.OnTouchPadEnter += typed.Add;
-            var keys = All(pad).OfType<FlexButton>().Where(b => b.ControlText != "").ToList();
+            var keys = Priv.Descendants(pad).OfType<FlexButton>().Where(b => b.ControlText != "").ToList();
             foreach (var key in keys)
                 Click(key);
             Click(Priv.Get<FlexButton>(pad, "cmdDelete"));
@@ -62,8 +52,8 @@ namespace Tests
             Assert.False(first.IsSelected);
 
             scroller.RemoveButton(first);
-            Assert.DoesNotContain(first, All(scroller));
-            Assert.Contains(second, All(scroller));
+            Assert.DoesNotContain(first, Priv.Descendants(scroller));
+            Assert.Contains(second, Priv.Descendants(scroller));
         }
 
         [Fact]

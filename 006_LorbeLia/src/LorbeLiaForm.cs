@@ -261,8 +261,8 @@ namespace LorbeLia
         {
           //The min and max values of the DateTimePicker depend on the culture of the
           //driver (lanuage), so reset them first before trying to assign the printer date. 
-          pickerDate.MinDate = DateTime.MinValue;
-          pickerDate.MaxDate = DateTime.MaxValue;
+          pickerDate.MinDate = DateTimePicker.MinimumDateTime;
+          pickerDate.MaxDate = DateTimePicker.MaximumDateTime;
           pickerDate.Value = _printerProperties.Date;
         }
         nmDensity.Enabled = _printerProperties.Density >= 0;
