@@ -1464,7 +1464,7 @@ namespace LorbeLia
                                     colInfo.Min = 0;
                                     colInfo.Max = 255;
                                 }
-                                colInfo.Default = (tmpconfig.DEFAULT_VALUE.ToString());
+                                colInfo.Default = (tmpconfig.DEFAULT_VALUE[0].ToString());
                                 break;
                             }
                         case "uint16":
@@ -1512,7 +1512,7 @@ namespace LorbeLia
                                 if ((colInfo.Min == 0) && (colInfo.Max == 0))
                                 {
                                     colInfo.Min = -128;
-                                    colInfo.Max = 128;
+                                    colInfo.Max = 127;
                                 }
                                 colInfo.Default = (((sbyte)tmpconfig.DEFAULT_VALUE[0]).ToString());
                                 // A leading '#' leaves room for a minus sign in front of the digit
@@ -1882,7 +1882,7 @@ namespace LorbeLia
                     break;
 
                 case "int8":
-                    returnValue = BitConverter.GetBytes(Convert.ToSByte(valueString));
+                    returnValue = new[] { (byte)Convert.ToSByte(valueString) };
                     break;
 
                 case "int16":

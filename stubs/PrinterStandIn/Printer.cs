@@ -36,6 +36,8 @@ namespace PrinterStandIn
             { "SideSteps", 0 }, { "RibbonSpeed", 500 }, { "MechanicalLength", 500 }
         };
 
+        private static readonly string[] Languages = { "English", "French", "Italian", "Spanish", "German", "Dutch", "Czech", "Turkish", "Portuguese" };
+
         private readonly object _lock = new object();
         private TcpListener _listener;
 
@@ -60,8 +62,13 @@ namespace PrinterStandIn
         public int ErrorCode { get; private set; }
         public string ErrorText { get; private set; } = "No error";
 
-        /// <summary>Postview of the last print: 80 bytes a row, 8 pixels each, the high bit first, 1 black.</summary>
-        public List<byte[]> Postview { get; } = new List<byte[]>();
+        /// <summary>Postview of the last print per head: 80 bytes a row, 8 pixels each, the high bit first, 1 black.</summary>
+        public List<byte[]>[] Postviews { get; } = { new List<byte[]>(), new List<byte[]>() };
+        public List<byte[]> Postview => Postviews[0];
+        public List<string> Errors { get; } = new List<string>();
+        public Dictionary<string, ConfigKey> Configuration { get; } = ConfigKey.Defaults();
+        public List<byte> FirmwareReceived { get; } = new List<byte>();
+        public int FirmwareInstalled { get; private set; }
 
         public Printer(string formatFolder)
         {
@@ -148,12 +155,54 @@ namespace PrinterStandIn
             switch (f[0])
             {
                 case "C10":
-                    return Frame("C10", Model, "SN000001", Firmware, "U");
+                    return Frame("C10", Model, Languages[Properties["Language"]], Firmware, "U");
                 case "C11":
-                    return Frame("C11", ErrorCode, ErrorText, ErrorCode != 0 ? "Error" : Printing ? "Printing" : "Ready");
+                    return Frame("C11", ErrorCode, ErrorText, State);
+                case "ST":
+                    return Frame("ST", State);
+                case "HD":
+                    return Frame("HD", 1, 2);
+                case "ER":
+                    if (f.Length > 1 && f[1] == "CLR")
+                    {
+                        Errors.Clear();
+                        ErrorCode = 0;
+                        ErrorText = "No error";
+                    }
+                    return Frame(new object[] { "ER" }.Concat(Errors).ToArray());
+                case "?CLK":
+                    return Frame("CLK", DateTime.Now.Add(ClockOffset).ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
+                case "CLK":
+                    ClockOffset = DateTime.ParseExact(f[1], "yyyyMMddHHmmss", CultureInfo.InvariantCulture) - DateTime.Now;
+                    return Answer("?CLK");
+                case "KEYS":
+                    return Frame(new object[] { "KEYS" }.Concat(Configuration.Keys).ToArray());
+                case "VT":
+                    return Frame("VT", f[1], Hex(Configuration[f[1]].ValueType()));
+                case "?VAL":
+                    return Frame("VAL", f[1], Hex(Configuration[f[1]].Value));
+                case "VAL":
+                    Configuration[f[1]].Set(FromHex(f[2]));
+                    return Answer("?VAL," + f[1]);
+                case "PI":
+                    return Frame("PI", f[1], CurrentFormat);
+                case "FS":
+                    return Frame("FS", f[1], Formats.ContainsKey(f[1]) ? Hex(Formats[f[1]]) : "");
+                case "FW":
+                    FirmwareReceived.Clear();
+                    return Frame("FW", f[1]);
+                case "FWD":
+                    FirmwareReceived.AddRange(FromHex(f[2]));
+                    return Frame("FWD", FirmwareReceived.Count);
+                case "FWC":
+                    return Frame("FWC", FirmwareReceived.Sum(b => (long)b));
+                case "FWI":
+                    FirmwareInstalled = FirmwareReceived.Count;
+                    return Frame("FWI", "OK");
                 case "C12":
                     return Frame("C12", CurrentFormat, PrintCount, Quantity);
                 case "I":
+                case "J":
                     if (!Formats.ContainsKey(f[1]))
                         return SetError(2, "Format not found: " + f[1]);
                     CurrentFormat = f[1];
@@ -241,19 +290,37 @@ namespace PrinterStandIn
                     }
                     return Frame("PR");
                 case "?P":
-                    return Frame((Postview.Count >> 8).ToString("000") + (Postview.Count & 255).ToString("000"));
+                    List<byte[]> lines = Postviews[f.Length > 1 ? int.Parse(f[1]) : 0];
+                    return Frame((lines.Count >> 8).ToString("000") + (lines.Count & 255).ToString("000"));
                 case "?p":
-                    int row = int.Parse(f[1], CultureInfo.InvariantCulture) - 1;
-                    if (row < 0 || row >= Postview.Count)
+                    List<byte[]> rows = Postviews[f.Length > 2 ? int.Parse(f[1]) : 0];
+                    int row = int.Parse(f[f.Length - 1], CultureInfo.InvariantCulture) - 1;
+                    if (row < 0 || row >= rows.Count)
                         return Frame("ERR", "p");
-                    return Frame(string.Concat(Postview[row].Select(v => v.ToString("000"))));
+                    return Frame(string.Concat(rows[row].Select(v => v.ToString("000"))));
                 default:
                     return Frame("ERR", f[0]);
             }
         }
 
+        private string State
+        {
+            get { return ErrorCode != 0 ? "Error" : Printing ? "Printing" : "Ready"; }
+        }
+
+        private static string Hex(byte[] bytes)
+        {
+            return string.Concat(bytes.Select(b => b.ToString("X2")));
+        }
+
+        private static byte[] FromHex(string hex)
+        {
+            return Enumerable.Range(0, hex.Length / 2).Select(i => byte.Parse(hex.Substring(i * 2, 2), NumberStyles.HexNumber)).ToArray();
+        }
+
         private byte[] SetError(int code, string text)
         {
+            Errors.Add(text);
             ErrorCode = code;
             ErrorText = text;
             return Frame("ERR", code, text);
@@ -278,6 +345,9 @@ namespace PrinterStandIn
             AuditCode = new[] { "", "", "" };
             ErrorCode = 0;
             ErrorText = "No error";
+            Errors.Clear();
+            foreach (ConfigKey key in Configuration.Values)
+                key.Value = key.Default;
         }
 
         /// <summary>
@@ -290,22 +360,25 @@ namespace PrinterStandIn
             if (Quantity > 0 && PrintCount >= Quantity)
                 Printing = false;
             byte[] label = CurrentFormat != "" && Formats.ContainsKey(CurrentFormat) ? Formats[CurrentFormat] : new byte[0];
-            string text = CurrentFormat + " #" + PrintCount + " " + RsField + "\n" + new string(Cp1252.GetString(label).Select(c => char.IsControl(c) ? ' ' : c).ToArray());
-            using (var bitmap = new Bitmap(640, 100))
+            for (int head = 0; head < Postviews.Length; head++)
             {
-                using (Graphics g = Graphics.FromImage(bitmap))
+                string text = CurrentFormat + " #" + PrintCount + " head " + (head + 1) + " " + RsField + "\n" + new string(Cp1252.GetString(label).Select(c => char.IsControl(c) ? ' ' : c).ToArray());
+                using (var bitmap = new Bitmap(640, 100))
                 {
-                    g.Clear(Color.White);
-                    g.DrawString(text, new Font(FontFamily.GenericSansSerif, 14f), Brushes.Black, new RectangleF(4, 4, 632, 92));
-                }
-                Postview.Clear();
-                for (int y = 0; y < bitmap.Height; y++)
-                {
-                    var bytes = new byte[80];
-                    for (int x = 0; x < 640; x++)
-                        if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f)
-                            bytes[x / 8] |= (byte)(0x80 >> (x % 8));
-                    Postview.Add(bytes);
+                    using (Graphics g = Graphics.FromImage(bitmap))
+                    {
+                        g.Clear(Color.White);
+                        g.DrawString(text, new Font(FontFamily.GenericSansSerif, 14f), Brushes.Black, new RectangleF(4, 4, 632, 92));
+                    }
+                    Postviews[head].Clear();
+                    for (int y = 0; y < bitmap.Height; y++)
+                    {
+                        var bytes = new byte[80];
+                        for (int x = 0; x < 640; x++)
+                            if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f)
+                                bytes[x / 8] |= (byte)(0x80 >> (x % 8));
+                        Postviews[head].Add(bytes);
+                    }
                 }
             }
         }

@@ -74,5 +74,13 @@ namespace LorbeLia.LorbeLiaResources {
         internal static string MsgOutOfRange {
             get { return ResourceManager.GetString("MsgOutOfRange", resourceCulture); }
         }
+
+        internal static string StrMsgReboot {
+            get { return ResourceManager.GetString("StrMsgReboot", resourceCulture); }
+        }
+
+        internal static string txtDownloadFailed {
+            get { return ResourceManager.GetString("txtDownloadFailed", resourceCulture); }
+        }
     }
 }

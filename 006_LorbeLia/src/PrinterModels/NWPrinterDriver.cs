@@ -174,15 +174,16 @@ namespace LorbeLia.PrinterModels
         /// <summary>
         /// The fields of the reply to a command, without the frame; empty when there is no reply.
         /// </summary>
-        protected string[] Request(string sequence)
+        protected internal string[] Request(string sequence, int timeout = 0)
         {
-            string reply = SendSequence(sequence);
+            byte[] bytes = SendSequenceBytes(sequence, -1, timeout);
+            string reply = bytes == null ? "" : Cp1252.GetString(bytes);
             if (!reply.StartsWith("<") || !reply.EndsWith(">"))
                 return new string[0];
             return reply.Substring(1, reply.Length - 2).Split(',');
         }
 
-        /// <summary>C10: command, model, serial number, firmware version, character set.</summary>
+        /// <summary>C10: command, model, language, firmware version, character set ("U": Unicode).</summary>
         public string[] RequestC10()
         {
             return Request("C10");
