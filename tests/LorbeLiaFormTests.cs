@@ -72,19 +72,8 @@ namespace Tests
             Assert.Equal(new Size(640, 100), postview.Size);
             Assert.Equal((postview.GetPixel(0, 0).GetBrightness() < 0.5f), (_standIn.Printer.Postview[0][0] & 0x80) != 0);
 
-            string folder = Path.Combine(_standIn.Folder, "saved");
-            Directory.CreateDirectory(folder);
-            string current = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = folder;
-            try
-            {
-                Click("cmdSaveBmp", "Save");
-            }
-            finally
-            {
-                Environment.CurrentDirectory = current;
-            }
-            Assert.Single(Directory.GetFiles(folder, "*.bmp"));
+            string saved = Priv.InDialogFolder(() => Click("cmdSaveBmp", "Save"));
+            Assert.EndsWith(".bmp", saved);
             _form.Dispose();
 
             _standIn.Printer.Firmware = "FWA1.20B";

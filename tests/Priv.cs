@@ -38,8 +38,9 @@ namespace Tests
         /// <summary>
         /// Runs the action and answers each dialog it opens, one reply a dialog, as a user would:
         /// a message box gets the button named by the reply, the password dialog the reply as its
-        /// password, a form with a text box the reply as its text, and "ESC" closes a dialog. The
-        /// replies run out into closing. Returns the texts of the message boxes.
+        /// password, a form with a text box (or a file dialog's name box) the reply as its text, and
+        /// "ESC" closes a dialog. The replies run out into closing. Returns the message boxes' texts
+        /// and the other dialogs' titles.
         /// </summary>
         public static List<string> Modal(Action action, params string[] replies)
         {
@@ -53,8 +54,7 @@ namespace Tests
                 if (dialog == null)
                     return;
                 string reply = queue.Count > 0 ? queue.Dequeue() : "ESC";
-                if (dialog.GetType().Name == "MessageBoxForm")
-                    texts.Add(Get<string>(dialog, "msgbox_text"));
+                texts.Add(dialog.GetType().Name == "MessageBoxForm" ? Get<string>(dialog, "msgbox_text") : dialog.Text);
                 if (reply == "ESC")
                 {
                     dialog.Close();
@@ -67,7 +67,7 @@ namespace Tests
                     named.PerformClick();
                     return;
                 }
-                var text = Descendants(dialog).OfType<TextBox>().FirstOrDefault();
+                Control text = Descendants(dialog).OfType<TextBox>().FirstOrDefault() ?? (Control)Descendants(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                 if (text != null)
                     text.Text = reply;
                 var accept = dialog.AcceptButton as Button ?? buttons.FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
@@ -86,6 +86,30 @@ namespace Tests
                 timer.Stop();
             }
             return texts;
+        }
+
+        /// <summary>
+        /// Runs the action with the current directory set to one lasting folder, where a file
+        /// dialog opens; returns the one file written there. (Mono's file dialog reopens the folder
+        /// it last used, and hangs when that folder is gone, so the folder stays.)
+        /// </summary>
+        public static string InDialogFolder(Action action)
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "printer-dialog-tests");
+            System.IO.Directory.CreateDirectory(folder);
+            foreach (string file in System.IO.Directory.GetFiles(folder))
+                System.IO.File.Delete(file);
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
+            return System.IO.Directory.GetFiles(folder).SingleOrDefault();
         }
 
         public static IEnumerable<Control> Descendants(Control parent)

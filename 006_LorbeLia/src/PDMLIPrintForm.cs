@@ -317,8 +317,8 @@ namespace LorbeLia
 
                 if (DateTime.TryParseExact(s2, "HHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dd))
                 {
-                    pickerTime.MinDate = DateTime.MinValue;
-                    pickerTime.MaxDate = DateTime.MaxValue;
+                    pickerTime.MinDate = DateTimePicker.MinimumDateTime;
+                    pickerTime.MaxDate = DateTimePicker.MaximumDateTime;
                     // Assigning Value raises ValueChanged when the value differs, which sets
                     // pickerTime_changed. A later save therefore also sends the clock.
                     pickerTime.Value = dd;
@@ -332,8 +332,8 @@ namespace LorbeLia
                 {
                     try
                     {
-                        pickerDate.MinDate = DateTime.MinValue;
-                        pickerDate.MaxDate = DateTime.MaxValue;
+                        pickerDate.MinDate = DateTimePicker.MinimumDateTime;
+                        pickerDate.MaxDate = DateTimePicker.MaximumDateTime;
                         pickerDate.Value = dd;
                     }
                     catch (Exception)
@@ -401,9 +401,9 @@ namespace LorbeLia
                     {
                         try
                         {
-                            pickerTime.MinDate = DateTime.MinValue;
+                            pickerTime.MinDate = DateTimePicker.MinimumDateTime;
 
-                            pickerTime.MaxDate = DateTime.MaxValue;
+                            pickerTime.MaxDate = DateTimePicker.MaximumDateTime;
 
                             pickerTime.Value = _printerProperties.Time;
                         }
@@ -422,9 +422,9 @@ namespace LorbeLia
                     {
                         try
                         {
-                            pickerDate.MinDate = DateTime.MinValue;
+                            pickerDate.MinDate = DateTimePicker.MinimumDateTime;
 
-                            pickerDate.MaxDate = DateTime.MaxValue;
+                            pickerDate.MaxDate = DateTimePicker.MaximumDateTime;
 
                             pickerDate.Value = _printerProperties.Date;
                         }
@@ -3071,8 +3071,8 @@ namespace LorbeLia
         {
             try
             {
-                pickerDate.MinDate = DateTime.MinValue;
-                pickerDate.MaxDate = DateTime.MaxValue;
+                pickerDate.MinDate = DateTimePicker.MinimumDateTime;
+                pickerDate.MaxDate = DateTimePicker.MaximumDateTime;
                 pickerDate.Value = DateTime.Now;
             }
             catch (Exception ex)
@@ -3085,8 +3085,8 @@ namespace LorbeLia
         {
             try
             {
-                pickerTime.MinDate = DateTime.MinValue;
-                pickerTime.MaxDate = DateTime.MaxValue;
+                pickerTime.MinDate = DateTimePicker.MinimumDateTime;
+                pickerTime.MaxDate = DateTimePicker.MaximumDateTime;
                 pickerTime.Value = DateTime.Now;
             }
             catch (Exception ex)

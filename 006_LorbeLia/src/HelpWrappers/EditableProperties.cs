@@ -8,7 +8,7 @@ namespace LorbeLia.HelpWrappers
     /// <summary>
     /// A ListView of typed settings (description, value, unit) edited in place: a click on a row
     /// opens EditBox over its value, or ComboBox for a setting with ComboboxValues; a vector is
-    /// handed to OnVectorEdit instead. The box writes its text back into the row when it loses the
+    /// handed to OnVectorEdit instead, where a handler takes it. The box writes its text back into the row when it loses the
     /// focus. Rows find their column info by description.
     /// </summary>
     public class EditableProperties : ListView
@@ -91,7 +91,7 @@ namespace LorbeLia.HelpWrappers
             item.Selected = true;
             strucColumnInfo colInfo = InputVariables.FirstOrDefault(c => c.Description == item.Text);
             string value = item.SubItems[1].Text;
-            if (colInfo.IsVector)
+            if (colInfo.IsVector && OnVectorEdit != null)
             {
                 OnVectorEdit?.Invoke(colInfo, value);
                 return;

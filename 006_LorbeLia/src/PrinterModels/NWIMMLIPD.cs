@@ -31,6 +31,19 @@ namespace LorbeLia.PrinterModels
                 dialog.ShowDialog();
         }
 
+        /// <summary>The format the printer has loaded (C12), unless one is set here; null when none.</summary>
+        public override string CurrentFormat
+        {
+            get
+            {
+                if (base.CurrentFormat != null)
+                    return base.CurrentFormat;
+                string[] c12 = RequestC12();
+                return c12.Length == 4 && c12[1] != "" ? c12[1] : null;
+            }
+            set { base.CurrentFormat = value; }
+        }
+
         /// <summary>HD: the numbers of the print heads in use.</summary>
         public int[] ActivePrintHeads
         {

@@ -67,7 +67,7 @@ namespace LorbeLia.PrinterModels
 
         public PrinterConnection PrinterCon { get; private set; }
         public bool IsConnected { get; set; }
-        public string CurrentFormat { get; set; }
+        public virtual string CurrentFormat { get; set; }
         public HardwareStatus HardwarePrinterStatus { get; private set; }
 
         public override void ShowPrinterDialog(PrinterAction action)
