@@ -12,43 +12,16 @@ using Xunit;
 
 namespace Tests
 {
-    public class LorbeLiaFormTests : IDisposable
+    public class LorbeLiaFormTests : PrinterDialogTests<NWPrinterDriver>
     {
-        private readonly StandInPrinter _standIn = new StandInPrinter();
-        private readonly NWPrinterDriver _driver;
-        private LorbeLiaForm _form;
-
-        public LorbeLiaFormTests()
+        public LorbeLiaFormTests() : base("NW-CM", "tabControlNG")
         {
-            _driver = _standIn.Connect<NWPrinterDriver>();
-            _driver.Password = "secret";
-            _driver.MasterPassword = "master";
         }
 
-        public void Dispose()
-        {
-            _form?.Dispose();
-            _driver.DestroyConnection();
-            _standIn.Dispose();
-        }
-
-        private LorbeLiaForm Open(PrinterDriver.PrinterAction action = PrinterDriver.PrinterAction.ShowPrinterDialog, params string[] replies)
+        private void Open(PrinterDriver.PrinterAction action = PrinterDriver.PrinterAction.ShowPrinterDialog, params string[] replies)
         {
             _form = new LorbeLiaForm(_driver) { Action = action };
             Priv.Modal(() => _form.Show(), replies);
-            return _form;
-        }
-
-        private T C<T>(string name) => Priv.Get<T>(_form, name);
-
-        private void Click(string button, params string[] replies)
-        {
-            Priv.Modal(() => C<Button>(button).PerformClick(), replies);
-        }
-
-        private void SelectTab(int index, params string[] replies)
-        {
-            Priv.Modal(() => C<TabControl>("tabControlNG").SelectedIndex = index, replies);
         }
 
         [Fact]

@@ -13,44 +13,16 @@ using Xunit;
 
 namespace Tests
 {
-    public class PDMLIPrintFormTests : IDisposable
+    public class PDMLIPrintFormTests : PrinterDialogTests<NWIMMLIPD>
     {
-        private readonly StandInPrinter _standIn = new StandInPrinter();
-        private readonly NWIMMLIPD _driver;
-        private PDMLIPrintForm _form;
-
-        public PDMLIPrintFormTests()
+        public PDMLIPrintFormTests() : base("NW-IM", "tabControl")
         {
-            _standIn.Printer.Model = "NW-IM";
-            _driver = _standIn.Connect<NWIMMLIPD>();
-            _driver.Password = "secret";
-            _driver.MasterPassword = "master";
         }
 
-        public void Dispose()
-        {
-            _form?.Dispose();
-            _driver.DestroyConnection();
-            _standIn.Dispose();
-        }
-
-        private PDMLIPrintForm Open()
+        private void Open()
         {
             _form = new PDMLIPrintForm(_driver);
             Priv.Modal(() => _form.Show());
-            return _form;
-        }
-
-        private T C<T>(string name) => Priv.Get<T>(_form, name);
-
-        private System.Collections.Generic.List<string> Click(string button, params string[] replies)
-        {
-            return Priv.Modal(() => Priv.Call(C<Button>(button), "OnClick", EventArgs.Empty), replies);
-        }
-
-        private void SelectTab(int index, params string[] replies)
-        {
-            Priv.Modal(() => C<TabControl>("tabControl").SelectedIndex = index, replies);
         }
 
         /// <summary>Edits a row of a settings list as a user does: a click opens its box, the new value goes in, the box loses the focus.</summary>

@@ -64,7 +64,7 @@ namespace SylaRix
                     byte[] bytes = record as byte[];
                     if (record is Barcode barcode)
                     {
-                        bytes = Cp1252.GetBytes(cESC + ElementCodeTypes.B.ToString() + ((int)Barcode.TypeOf(barcode)).ToString("00"));
+                        bytes = Cp1252.GetBytes(cESC + ElementCodeTypes.B.ToString() + ((int)barcode.Type).ToString("00"));
                         ms.Write(bytes, 0, bytes.Length);
                         bytes = barcode.AssembleString();
                     }

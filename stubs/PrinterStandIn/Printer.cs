@@ -164,11 +164,7 @@ namespace PrinterStandIn
                     return Frame("HD", 1, 2);
                 case "ER":
                     if (f.Length > 1 && f[1] == "CLR")
-                    {
-                        Errors.Clear();
-                        ErrorCode = 0;
-                        ErrorText = "No error";
-                    }
+                        ClearErrors();
                     return Frame(new object[] { "ER" }.Concat(Errors).ToArray());
                 case "?CLK":
                     return Frame("CLK", DateTime.Now.Add(ClockOffset).ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
@@ -326,6 +322,13 @@ namespace PrinterStandIn
             return Frame("ERR", code, text);
         }
 
+        private void ClearErrors()
+        {
+            Errors.Clear();
+            ErrorCode = 0;
+            ErrorText = "No error";
+        }
+
         private void ResetTables()
         {
             for (int t = 1; t <= 10; t++)
@@ -343,9 +346,7 @@ namespace PrinterStandIn
             SevenDayBatch = new[] { "0", "0", "0" };
             TimeOffset = new[] { "0", "0" };
             AuditCode = new[] { "", "", "" };
-            ErrorCode = 0;
-            ErrorText = "No error";
-            Errors.Clear();
+            ClearErrors();
             foreach (ConfigKey key in Configuration.Values)
                 key.Value = key.Default;
         }
@@ -360,15 +361,17 @@ namespace PrinterStandIn
             if (Quantity > 0 && PrintCount >= Quantity)
                 Printing = false;
             byte[] label = CurrentFormat != "" && Formats.ContainsKey(CurrentFormat) ? Formats[CurrentFormat] : new byte[0];
+            string labelText = new string(Cp1252.GetString(label).Select(c => char.IsControl(c) ? ' ' : c).ToArray());
+            using (var font = new Font(FontFamily.GenericSansSerif, 14f))
             for (int head = 0; head < Postviews.Length; head++)
             {
-                string text = CurrentFormat + " #" + PrintCount + " head " + (head + 1) + " " + RsField + "\n" + new string(Cp1252.GetString(label).Select(c => char.IsControl(c) ? ' ' : c).ToArray());
+                string text = CurrentFormat + " #" + PrintCount + " head " + (head + 1) + " " + RsField + "\n" + labelText;
                 using (var bitmap = new Bitmap(640, 100))
                 {
                     using (Graphics g = Graphics.FromImage(bitmap))
                     {
                         g.Clear(Color.White);
-                        g.DrawString(text, new Font(FontFamily.GenericSansSerif, 14f), Brushes.Black, new RectangleF(4, 4, 632, 92));
+                        g.DrawString(text, font, Brushes.Black, new RectangleF(4, 4, 632, 92));
                     }
                     Postviews[head].Clear();
                     for (int y = 0; y < bitmap.Height; y++)

@@ -12,6 +12,9 @@ namespace SylaRix.DefinitionElement
         public int LineModuleWidth { get; set; }
         public bool HasReadableLine { get; set; }
 
+        /// <summary>The type its record named, written back by Label.Rebuild.</summary>
+        internal BarcodeType Type { get; private set; }
+
         protected Barcode()
         {
             ElementCode = ElementCodeTypes.B;
@@ -32,34 +35,23 @@ namespace SylaRix.DefinitionElement
             if (record.Length < 4 || !int.TryParse(record.Substring(2, 2), out type))
                 throw new LabelException("Error while parsing a barcode element: " + record);
             byte[] block = Encoding.GetEncoding(1252).GetBytes(record.Substring(4));
+            Barcode barcode;
             switch ((BarcodeType)type)
             {
-                case BarcodeType.EAN8: return new Barcode_EAN8(label, block);
-                case BarcodeType.EAN13: return new Barcode_EAN13(label, block);
-                case BarcodeType.Code2of5: return new Barcode_2of5(label, block);
-                case BarcodeType.Code39: return new Barcode_Code39(label, block);
-                case BarcodeType.Code128: return new Barcode_Code128(label, block);
-                case BarcodeType.UPCA: return new Barcode_UPCA(label, block);
-                case BarcodeType.UPCE: return new Barcode_UPCE(label, block);
-                case BarcodeType.DataMatrix: return new Barcode_Datamatrix(label, block);
-                case BarcodeType.QRCode: return new Barcode_QR(label, block);
-                case BarcodeType.PDF417: return new Barcode_PDF417(label, block);
+                case BarcodeType.EAN8: barcode = new Barcode_EAN8(label, block); break;
+                case BarcodeType.EAN13: barcode = new Barcode_EAN13(label, block); break;
+                case BarcodeType.Code2of5: barcode = new Barcode_2of5(label, block); break;
+                case BarcodeType.Code39: barcode = new Barcode_Code39(label, block); break;
+                case BarcodeType.Code128: barcode = new Barcode_Code128(label, block); break;
+                case BarcodeType.UPCA: barcode = new Barcode_UPCA(label, block); break;
+                case BarcodeType.UPCE: barcode = new Barcode_UPCE(label, block); break;
+                case BarcodeType.DataMatrix: barcode = new Barcode_Datamatrix(label, block); break;
+                case BarcodeType.QRCode: barcode = new Barcode_QR(label, block); break;
+                case BarcodeType.PDF417: barcode = new Barcode_PDF417(label, block); break;
                 default: return null;
             }
-        }
-
-        internal static BarcodeType TypeOf(Barcode barcode)
-        {
-            if (barcode is Barcode_EAN13) return BarcodeType.EAN13;
-            if (barcode is Barcode_UPCA) return BarcodeType.UPCA;
-            if (barcode is Barcode_UPCE) return BarcodeType.UPCE;
-            if (barcode is Barcode_EAN8) return BarcodeType.EAN8;
-            if (barcode is Barcode_2of5) return BarcodeType.Code2of5;
-            if (barcode is Barcode_Code39) return BarcodeType.Code39;
-            if (barcode is Barcode_Code128) return BarcodeType.Code128;
-            if (barcode is Barcode_Datamatrix) return BarcodeType.DataMatrix;
-            if (barcode is Barcode_QR) return BarcodeType.QRCode;
-            return BarcodeType.PDF417;
+            barcode.Type = (BarcodeType)type;
+            return barcode;
         }
     }
 }

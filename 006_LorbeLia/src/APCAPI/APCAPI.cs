@@ -72,8 +72,7 @@ namespace Quavedex.APCAPI
             /// <summary>FS: a stored file's bytes; empty when the printer has no such file.</summary>
             public byte[] FILE_STORAGE_GET(string name)
             {
-                string[] fields = _driver.Request(_driver.CreateSequence("FS," + name));
-                return fields.Length >= 3 ? NWIMMLIPD.FromHex(fields[2]) : new byte[0];
+                return NWIMMLIPD.HexField(_driver.Request(_driver.CreateSequence("FS," + name)));
             }
         }
 

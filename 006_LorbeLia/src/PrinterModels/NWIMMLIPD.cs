@@ -150,10 +150,11 @@ namespace LorbeLia.PrinterModels
                 string[] row = Request(CreateSequence("?p," + head + "," + (y + 1).ToString("0000")));
                 if (row.Length != 1 || row[0].Length != 240)
                     continue;
-                for (int x = 0; x < 640; x++)
+                for (int k = 0; k < 80; k++)
                 {
-                    int value = int.Parse(row[0].Substring(x / 8 * 3, 3));
-                    bitmap.SetPixel(x, y, (value & (0x80 >> (x % 8))) != 0 ? Color.Black : Color.White);
+                    int value = int.Parse(row[0].Substring(k * 3, 3));
+                    for (int bit = 0; bit < 8; bit++)
+                        bitmap.SetPixel(k * 8 + bit, y, (value & (0x80 >> bit)) != 0 ? Color.Black : Color.White);
                 }
                 if (optionalProgressBar != null)
                     optionalProgressBar.Value = y + 1;
@@ -163,9 +164,9 @@ namespace LorbeLia.PrinterModels
             return bitmap;
         }
 
-        private static byte[] HexField(string[] fields)
+        internal static byte[] HexField(string[] fields)
         {
-            return fields.Length >= 3 ? FromHex(fields[2]) : new byte[0];
+            return fields.Length >= 3 ? PDMLIPrintForm.HexStringToByteArray(fields[2]) : new byte[0];
         }
 
         public static string Hex(byte[] bytes)
@@ -174,14 +175,6 @@ namespace LorbeLia.PrinterModels
             foreach (byte b in bytes)
                 sb.Append(b.ToString("X2"));
             return sb.ToString();
-        }
-
-        public static byte[] FromHex(string hex)
-        {
-            var bytes = new byte[hex.Length / 2];
-            for (int i = 0; i < bytes.Length; i++)
-                bytes[i] = byte.Parse(hex.Substring(i * 2, 2), NumberStyles.HexNumber);
-            return bytes;
         }
     }
 }

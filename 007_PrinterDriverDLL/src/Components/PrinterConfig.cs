@@ -109,12 +109,7 @@ namespace PrinterDriverDLL.Components
         /// <returns></returns>
         private string ConfigPath()
         {
-            string sConfigPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "adesign2";
-            // On Linux a fixed shared folder replaces the per-user local application data folder.
-            if (PrinterDriver.IsLinux)
-            {
-                sConfigPath = "/home/share/formatconverter/Config";
-            }
+            string sConfigPath = ConfigFolder();
             if (!Directory.Exists(sConfigPath))
             {
                 // A failure here is only logged. The path is still returned, and
@@ -127,6 +122,21 @@ namespace PrinterDriverDLL.Components
                 {
                     Logger.Log(exp, "", this);
                 }
+            }
+            return sConfigPath;
+        }
+
+
+        /// <summary>
+        /// The folder of the printer configuration files.
+        /// </summary>
+        internal static string ConfigFolder()
+        {
+            string sConfigPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "adesign2";
+            // On Linux a fixed shared folder replaces the per-user local application data folder.
+            if (PrinterDriver.IsLinux)
+            {
+                sConfigPath = "/home/share/formatconverter/Config";
             }
             return sConfigPath;
         }

@@ -41,9 +41,7 @@ namespace PrinterDriverDLL.Components.Settings
 
         private static string FilePath()
         {
-            string folder = PrinterDriver.IsLinux ? "/home/share/formatconverter/Config"
-                : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "adesign2");
-            return Path.Combine(folder, "DriverSettings.xml");
+            return Path.Combine(PrinterConfig.ConfigFolder(), "DriverSettings.xml");
         }
 
         /// <summary>
