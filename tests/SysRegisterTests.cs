@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -71,6 +72,29 @@ namespace Tests
             string unsigned = Convert.ToBase64String(Encoding.UTF8.GetBytes("<aDesign><AppName>aDesign</AppName><Type>Volume</Type></aDesign>"));
             Assert.False(aDesign2.Classes.SecurityClasses.Info.License.GetInstance.ValidateLicense(unsigned));
             Assert.False(aDesign2.Classes.SecurityClasses.Info.License.GetInstance.ValidateLicense("not a licence"));
+        }
+
+        [Fact]
+        public void FaxOpensTheTextInNotepadAndLeavesNoTempFile()
+        {
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "bin"));
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);
+            var before = Directory.GetFiles(Path.GetTempPath());
+            var form = new SysRegister.Form1();
+            try
+            {
+                form.Show();
+                Priv.Get<TextBox>(form, "txtName").Text = "Ann";
+                Priv.Get<TextBox>(form, "txtSerial").Text = "12345";
+                Priv.Get<Button>(form, "cmdFax").PerformClick();
+                Assert.Empty(Directory.GetFiles(Path.GetTempPath()).Except(before));
+            }
+            finally
+            {
+                form.Dispose();
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
         }
 
         [Fact]

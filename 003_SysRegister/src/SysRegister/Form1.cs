@@ -399,8 +399,8 @@ namespace SysRegister
 
                 // open file in notepad
                 sTmp = System.IO.Path.GetTempFileName();
-                // GetTempFileName creates its file without an extension; appending ".txt" gives a
-                // separate path with a text extension for Notepad.
+                // GetTempFileName creates an empty file; appending ".txt" gives a separate path
+                // with a text extension for Notepad, and both are deleted afterwards.
                 sTmp = sTmp + ".txt";
                 sHeader = "";
                 sHeader = sHeader + APP_NAME + this.oResManObj.GetString("a_design_2_Registrierung") + Environment.NewLine;
@@ -416,6 +416,7 @@ namespace SysRegister
                 oProc.WaitForInputIdle();
 
                 File.Delete(sTmp);
+                File.Delete(sTmp.Substring(0, sTmp.Length - 4));
 
                 this.WindowState = FormWindowState.Minimized;
 
