@@ -78,8 +78,10 @@ namespace Tests
             try
             {
                 LogManager.LocalApplicationDataPath = folder;
-                LogManager.UseLogfile = true;
+                LogManager.UseLogfile = false;
                 var log = LogManager.GetInstance();
+                Assert.Equal(10485760, LogManager.MaxFileSize);
+                LogManager.UseLogfile = true;
                 log.AppendLogEntry("first entry", "Printer1", "1st-Prüf[x]", true);
                 log.AppendLogEntry("second entry", "Printer1", "Menu", true);
                 string read = "";
@@ -144,6 +146,13 @@ namespace Tests
                 Assert.Equal("a", File.ReadAllText(Path.Combine(root, "moved", "a.txt")));
                 Assert.Equal("b", File.ReadAllText(Path.Combine(root, "moved", "sub", "b.txt")));
                 Assert.False(Directory.Exists(source));
+
+                Directory.CreateDirectory(source);
+                File.WriteAllText(Path.Combine(source, "a.txt"), "new a");
+                File.WriteAllText(Path.Combine(source, "c.txt"), "c");
+                tallenex.Controls.Filesystem.MoveDirectory(source, Path.Combine(root, "moved"));
+                Assert.Equal("new a", File.ReadAllText(Path.Combine(source, "a.txt")));
+                Assert.Equal("a", File.ReadAllText(Path.Combine(root, "moved", "a.txt")));
             }
             finally
             {

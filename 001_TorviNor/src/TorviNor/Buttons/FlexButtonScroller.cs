@@ -57,10 +57,8 @@ namespace TorviNor.Buttons
 
 				if (value)
 				{
-					// A new timer replaces the current one each time blinking starts. Tick was
-					// detached from the previous instance above, so only this timer's ticks reach
-					// timerBlink_Tick.
-					this.timerBlink = new Timer() { Interval = 600 };
+					// The designer's one timer blinks; Tick was detached above, so it is attached
+					// once.
 					this.timerBlink.Tick += new EventHandler(timerBlink_Tick);
 					this.timerBlink.Start();
 				}

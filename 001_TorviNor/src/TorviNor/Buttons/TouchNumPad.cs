@@ -29,8 +29,8 @@ namespace TorviNor.Buttons
             get { return _showDot; }
             set
             {
-                // Dot and minus share the one cmdDot button, so whichever setter last turned on
-                // sets its text.
+                // Dot and minus share the one cmdDot button; while both are on, the last setter
+                // that turned on sets its text.
                 if (value)
                 {
                     _showDot = true;
@@ -41,13 +41,14 @@ namespace TorviNor.Buttons
                 else
                 {
                     _showDot = false;
-                    // cmdDot stays visible if minus is still on, keeping the text from the last
-                    // setter that turned on.
+                    // cmdDot stays visible as the minus key if minus is still on.
                     if (!ShowMinus)
                     {
                         SetColumnSpan(btn0, 2); // Normal width
                         cmdDot.Visible = false;
                     }
+                    else
+                        cmdDot.ControlText = "-";
                 }
                 
                 panelDot.PerformLayout();
@@ -74,6 +75,8 @@ namespace TorviNor.Buttons
                         SetColumnSpan(btn0, 2); // Normal width
                         cmdDot.Visible = false;
                     }
+                    else
+                        cmdDot.ControlText = ".";
                 }
 
                 panelDot.PerformLayout();

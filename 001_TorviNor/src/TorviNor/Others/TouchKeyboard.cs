@@ -167,21 +167,18 @@ namespace TorviNor.Others
 
             SetColor();
 
-            if (ac.Controls.Global.LinuxOS)
-            {
-                // The panel is refilled in the order Shift, Y … M, Back. All of them ask for cell
-                // (0,0), so the order of the Add calls decides where each key ends up.
-                tableLayoutPanel4.Controls.Clear();
-                tableLayoutPanel4.Controls.Add(cmdShift, 0, 0);
-                tableLayoutPanel4.Controls.Add(btn_Y, 0, 0);
-                tableLayoutPanel4.Controls.Add(btn_X, 0, 0);
-                tableLayoutPanel4.Controls.Add(btn_C, 0, 0);
-                tableLayoutPanel4.Controls.Add(btn_V, 0, 0);
-                tableLayoutPanel4.Controls.Add(btn_B, 0, 0);
-                tableLayoutPanel4.Controls.Add(btn_N, 0, 0);
-                tableLayoutPanel4.Controls.Add(btn_M, 0, 0);
-                tableLayoutPanel4.Controls.Add(cmdBack, 0, 0);
-            }
+            // The panel is refilled in the order Shift, Y … M, Back. All of them ask for cell
+            // (0,0), so the order of the Add calls decides where each key ends up.
+            tableLayoutPanel4.Controls.Clear();
+            tableLayoutPanel4.Controls.Add(cmdShift, 0, 0);
+            tableLayoutPanel4.Controls.Add(btn_Y, 0, 0);
+            tableLayoutPanel4.Controls.Add(btn_X, 0, 0);
+            tableLayoutPanel4.Controls.Add(btn_C, 0, 0);
+            tableLayoutPanel4.Controls.Add(btn_V, 0, 0);
+            tableLayoutPanel4.Controls.Add(btn_B, 0, 0);
+            tableLayoutPanel4.Controls.Add(btn_N, 0, 0);
+            tableLayoutPanel4.Controls.Add(btn_M, 0, 0);
+            tableLayoutPanel4.Controls.Add(cmdBack, 0, 0);
         }
 
         public int CharsetIndex
@@ -784,7 +781,8 @@ namespace TorviNor.Others
             CharacterLookupForm c = new CharacterLookupForm();
 
 
-            c.ShowDialog(Parent);
+            if (c.ShowDialog(Parent) != DialogResult.OK)
+                return;
 
             if (LinuxOS)
             { SendKeys(c.SelectedChar.ToString(CultureInfo.InvariantCulture)); }

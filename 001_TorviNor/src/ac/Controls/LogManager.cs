@@ -44,7 +44,7 @@ namespace ac.Controls
         static LogManager()
         {
             // The thread takes the culture of whichever thread first touches this class. It is
-            // only started in GetInstance, and a Thread can be started once.
+            // started when logging is switched on, and a Thread can be started once.
             _logThread = new Thread(()=>LogThread())
             {
                 Name = "LogThread",
@@ -55,7 +55,7 @@ namespace ac.Controls
             _logbuffer = new List<LogBuffer>();
             LastLogEntry = "";
             // 10485760 = 10 * 1024 * 1024 bytes. The private constructor overwrites it with the
-            // configured value, which is 0 when the setting is missing, and 0 turns trimming off.
+            // configured value, and keeps it when the setting is missing. 0 turns trimming off.
             MaxFileSize = 10485760;
         }
 
@@ -88,7 +88,7 @@ namespace ac.Controls
         public static long MaxFileSize { get; set; }
       
         /// <summary>
-        /// Turning logging off deletes the logs. Turning it on does not start the log thread.
+        /// Turning logging off deletes the logs. Turning it on starts the log thread if it has not run.
         /// </summary>
         public static bool UseLogfile
         {
@@ -100,6 +100,8 @@ namespace ac.Controls
                 {
                     LogManager.DeleteLogs();
                 }
+                else if (_logThread.ThreadState == ThreadState.Unstarted)
+                    _logThread.Start();
             }
         }
 
@@ -128,8 +130,7 @@ namespace ac.Controls
 
         /// <summary>
         /// Not synchronized. The first call reads Config.xml. If MaxLogFileSize fails to parse, the
-        /// exception skips the UseLogging read, so the size stays 0 and logging keeps its previous
-        /// state.
+        /// exception skips the UseLogging read, so the size and logging keep their previous state.
         /// </summary>
         public static LogManager GetInstance()
         {
@@ -139,7 +140,7 @@ namespace ac.Controls
                                      System.IO.Path.DirectorySeparatorChar + "Config.xml";
                 if (File.Exists(sConfigPath))
                 {
-                    long maxLogFileSize = 0;
+                    long maxLogFileSize = MaxFileSize;
 
                     XmlDocument xmlDoc = new XmlDocument { XmlResolver = null };
 
@@ -174,13 +175,7 @@ namespace ac.Controls
                     _instance = new LogManager(maxLogFileSize, _useLogfile);
                 }
                 else
-                    _instance = new LogManager(0, _useLogfile);
-                // This is the only place the log thread is started. Whether it runs depends on the
-                // logging state at the first call.
-                if (_useLogfile)
-                    _logThread.Start();
-                else
-                    DeleteLogs();
+                    _instance = new LogManager(MaxFileSize, _useLogfile);
             }
 
             return _instance;            
@@ -628,9 +623,9 @@ namespace ac.Controls
                                     logElem.Attributes.Append(timestamp);
                                     logElem.InnerText = sb.ToString();
                                     // A signed entry whose element name and text match the
-                                    // previous signed entry, from any printer, is not appended.
+                                    // previous signed entry of the same printer is not appended.
                                     // The file is still saved and re-signed.
-                                    String cur = logElem.Name + logElem.InnerText;
+                                    String cur = buffer.PrinterName + logElem.Name + logElem.InnerText;
                                     if (printerElement != null && LastLogEntry != cur)
                                         printerElement.AppendChild(logElem);
 
@@ -641,15 +636,15 @@ namespace ac.Controls
                                 {
                                     File.SetAttributes(sLogPath, FileAttributes.Normal);
                                     xmlDoc.Save(sLogPath);
+                                    // Signed only after a successful save.
+                                    Thread.Sleep(100);
+                                    XMLSign.SignXml(sLogPath);
+                                    File.SetAttributes(sLogPath, FileAttributes.ReadOnly | FileAttributes.Archive);
                                 }
                                 catch (Exception e)
                                 {
                                     Logger.Log(e, "", "PersistLog");
                                 }
-                                // Signs whatever is on disk, even if the save above failed.
-                                Thread.Sleep(100);
-                                XMLSign.SignXml(sLogPath);
-                                File.SetAttributes(sLogPath, FileAttributes.ReadOnly | FileAttributes.Archive);
                             }
                             catch (Exception e)
                             {

@@ -338,8 +338,8 @@ namespace tallenex.Controls
 		}
 
 		/// <summary>
-		/// Same overwrite copy with files before subfolders; a subfolder failure is not caught here
-		/// and propagates to the caller.
+		/// Same overwrite copy with files before subfolders; a failure is not caught here and
+		/// propagates to the caller.
 		/// </summary>
 		public static void CopyDirectory(DirectoryInfo srcDir, DirectoryInfo destDir)
 		{
@@ -358,14 +358,7 @@ namespace tallenex.Controls
 			for (int i = 0; i < (int)files.Length; i++)
 			{
 				FileInfo fileInfo = files[i];
-				try
-				{
-					fileInfo.CopyTo(Path.Combine(destDir.FullName, fileInfo.Name), true);
-				}
-				catch (Exception exception1)
-				{
-					Logger.Log(exception1, "", "Filesystem");
-				}
+				fileInfo.CopyTo(Path.Combine(destDir.FullName, fileInfo.Name), true);
 			}
 			DirectoryInfo[] directories = srcDir.GetDirectories();
 			for (int j = 0; j < (int)directories.Length; j++)
@@ -388,8 +381,7 @@ namespace tallenex.Controls
 						Filesystem.CopyDirectory(new DirectoryInfo(strSourceDir), new DirectoryInfo(strDestDir));
 						if (bDelSource)
 						{
-							// Deletion runs even when some files failed to copy, since
-							// CopyDirectory only logs those failures.
+							// A failed copy throws out of CopyDirectory, so the source is kept.
 							Directory.Delete(strSourceDir, true);
 						}
 					}
@@ -413,8 +405,8 @@ namespace tallenex.Controls
 		}
 
 		/// <summary>
-		/// Moves by relocating each file, then deletes the whole source tree once the destination
-		/// exists; files that failed to move are deleted with it.
+		/// Moves by relocating each file, then deletes the source tree once no file is left in it;
+		/// files that failed to move stay in the source.
 		/// </summary>
 		public static void MoveDirectory(string sourceDirectory, string destDirectory)
 		{
@@ -423,7 +415,7 @@ namespace tallenex.Controls
 				try
 				{
 					Filesystem.MoveDirectory_Recurse(sourceDirectory, destDirectory);
-					if (Directory.Exists(destDirectory))
+					if (Directory.GetFiles(sourceDirectory, "*", SearchOption.AllDirectories).Length == 0)
 					{
 						Directory.Delete(sourceDirectory, true);
 					}

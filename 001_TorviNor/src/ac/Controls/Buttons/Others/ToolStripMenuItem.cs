@@ -42,8 +42,8 @@ namespace ac.Controls.Buttons.Others
     void DoLogging()
     {
       // Logs "Category Name" only when both the ID and the category are set, and the caption
-      // otherwise. With a non-empty ID, Category must not be null because its Length is read.
-      if ((this.Password_ID != Guid.Empty) && (this.Password_Category.Length > 0))
+      // otherwise; a null category counts as empty.
+      if ((this.Password_ID != Guid.Empty) && !string.IsNullOrEmpty(this.Password_Category))
       {
         LogManager.GetInstance().AppendLogEntry(Password_Category + " " + Password_Name, "AppLog", "Program", true);
       }
