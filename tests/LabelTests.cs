@@ -55,6 +55,26 @@ namespace Tests
         }
 
         [Fact]
+        public void EachElementKindRebuildsAsRead()
+        {
+            string text =
+                E + "VIVIP" + T + "abc" + T + new string('é', 45) + T + "L 00010020pre" + T + "suf" + T +
+                E + "VXFX" + T + "content" + T + "L*00050010PRE" + T + "SUF" + T +
+                E + "VCCNT" + T + "S000000001000000099-00000001000000000000000001" + "0123456789" + T + "L00005&#937;" + T + "S" + T +
+                E + "VDD1" + T + "05" + T + "F001-02003" +
+                E + "VFF3" + T + "02.L 0010VIVIP" + T + "&F-" + T + "&F&#937;" + T + "&VIVIP" + T + T;
+            var label = Load(text);
+            var free = (DefinitionFreeVariable)label.DefinitionElements[1];
+            Assert.Equal(new object[] { Padding.PadToMinLengthOnLeftSideOfContent, '*', 5, 10, "PRE", "SUF" },
+                new object[] { free.Padding, free.PadChar, free.MinLength, free.MaxLength, free.Prefix, free.Suffix });
+            var counter = (DefinitionCounter)label.DefinitionElements[2];
+            Assert.Equal(new object[] { -1, "Ω" }, new object[] { counter.Step, counter.Prefix });
+            Assert.Equal(-2, ((DefinitionDate)label.DefinitionElements[3]).AddMonths);
+            Assert.Equal("VIP & \"-\" & \"Ω\" & VIP", ((DefinitionFormula)label.DefinitionElements[4]).Value);
+            Assert.Equal(text, Rebuilt(label));
+        }
+
+        [Fact]
         public void DateTextAndTableRoundTrip()
         {
             var date = (DefinitionDate)Load(LabelText).DefinitionElements[3];

@@ -45,7 +45,7 @@ namespace SylaRix.DefinitionElement
             }
             catch (Exception ex)
             {
-                throw new LabelException("Error while parsing a Barcode_Code128", ex);
+                throw new LabelException("Error while parsing a Barcode_EAN8", ex);
             }
         }
 

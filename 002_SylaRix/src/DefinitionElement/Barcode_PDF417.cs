@@ -50,7 +50,7 @@ namespace SylaRix.DefinitionElement
             }
             catch (Exception ex)
             {
-                throw new LabelException("Error while parsing a Barcode_Code39", ex);
+                throw new LabelException("Error while parsing a Barcode_PDF417", ex);
             }
         }
 

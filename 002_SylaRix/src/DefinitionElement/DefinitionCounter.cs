@@ -51,11 +51,11 @@ namespace SylaRix.DefinitionElement
                 else if (properties[2].StartsWith("L")) Padding = Padding.PadToMinLengthOnLeftSideOfContent;
                 else if (properties[2].StartsWith("R")) Padding = Padding.PadToMinLengthOnRightSideOfContent;
                 // properties[2] holds the padding flag, pad char, a 4-digit pad length, then the
-                // prefix from 6. Prefix and suffix are kept raw here.
+                // prefix from 6.
                 PadChar = properties[2].Substring(1, 1).ToCharArray()[0];
                 PadLength = Convert.ToInt32(properties[2].Substring(2, 4));
-                Prefix = properties[2].Substring(6);
-                Suffix = properties[3];
+                Prefix = Functions.DeUnicode(properties[2].Substring(6));
+                Suffix = Functions.DeUnicode(properties[3]);
 
                 if (Prefix.Length > 40)
                     throw new LabelException("Prefix max. 40 character of content data " + Prefix.Length);
@@ -64,7 +64,7 @@ namespace SylaRix.DefinitionElement
             }
             catch (Exception ex)
             {
-                throw new LabelException("Error while parsing a counter element: " + properties?.ToString(), ex);
+                throw new LabelException("Error while parsing a counter element: " + (properties == null ? null : string.Join(Label.cTAB.ToString(), properties)), ex);
             }
         }
 
@@ -72,19 +72,19 @@ namespace SylaRix.DefinitionElement
         {
             var ms = new StringBuilder();
             // The type is written as the first letter of the enum name, so the names must keep
-            // starting with S, T or R to read back. Each number must lie in 0 to 999999999 to stay
-            // nine characters wide: -5 would become "-000000005" and move every later field.
+            // starting with S, T or R to read back. Each number stays nine characters wide, a
+            // negative one with its sign inside: -5 becomes "-00000005".
             ms.Append(Label.cESC + ElementCode.ToString()).Append(ElementName).Append(Label.cTAB)
                 .Append(SequentialInformation.ToString().Substring(0, 1))
-                .Append(Start.ToString("000000000")).Append(Stop.ToString("000000000"))
-                .Append(Step.ToString("000000000")).Append(Duration.ToString("000000000"))
-                .Append(ResetTo.ToString("000000000"))
+                .Append(Start.ToString("000000000;-00000000")).Append(Stop.ToString("000000000;-00000000"))
+                .Append(Step.ToString("000000000;-00000000")).Append(Duration.ToString("000000000;-00000000"))
+                .Append(ResetTo.ToString("000000000;-00000000"))
                 .Append(Base + Label.cTAB);
             if (Padding == Padding.PadToMinLengthOnLeftSideOfContent) ms.Append("L");
             else if (Padding == Padding.PadToMinLengthOnRightSideOfContent) ms.Append("R");
             else ms.Append("0");
-            ms.Append(PadChar).Append(PadLength.ToString("0000")).Append(Prefix)
-                .Append(Label.cTAB).Append(Suffix).Append(Label.cTAB);
+            ms.Append(PadChar).Append(PadLength.ToString("0000")).Append(Functions.Unicode(Prefix))
+                .Append(Label.cTAB).Append(Functions.Unicode(Suffix)).Append(Label.cTAB);
 
             byte[] b = Encoding.GetEncoding(1252).GetBytes(ms.ToString());
 

@@ -51,8 +51,8 @@ namespace SylaRix.DefinitionElement
             {
                 base.ElementName = properties[0];
                 this.Data = ParsePrintingOptions(properties[1]);
-                // Each offset field is 3 digits, for example "F001002000" gives 1 day, 2 months
-                // and 0 years. "O" adds 3 more digits each for hours, minutes and seconds.
+                // Each offset field is 3 characters, for example "F001-02000" gives 1 day, -2 months
+                // and 0 years. "O" adds 3 more each for hours, minutes and seconds.
                 Version = properties[2].Substring(0, 1);
 
                 if (Version == "F" || Version == "O")
@@ -106,18 +106,18 @@ namespace SylaRix.DefinitionElement
             stringBuilder.Append(Label.cTAB);
             if (Version == "F")
             {
-                stringBuilder.Append(Version + AddDays.ToString("000"));
-                stringBuilder.Append(AddMonths.ToString("000"));
-                stringBuilder.Append(AddYears.ToString("000"));
+                stringBuilder.Append(Version + AddDays.ToString("000;-00"));
+                stringBuilder.Append(AddMonths.ToString("000;-00"));
+                stringBuilder.Append(AddYears.ToString("000;-00"));
             }
             else if (Version == "O")
             {
-                stringBuilder.Append(Version + AddDays.ToString("000"));
-                stringBuilder.Append(AddMonths.ToString("000"));
-                stringBuilder.Append(AddYears.ToString("000"));
-                stringBuilder.Append(AddHours.ToString("000"));
-                stringBuilder.Append(AddMinutes.ToString("000"));
-                stringBuilder.Append(AddSeconds.ToString("000"));
+                stringBuilder.Append(Version + AddDays.ToString("000;-00"));
+                stringBuilder.Append(AddMonths.ToString("000;-00"));
+                stringBuilder.Append(AddYears.ToString("000;-00"));
+                stringBuilder.Append(AddHours.ToString("000;-00"));
+                stringBuilder.Append(AddMinutes.ToString("000;-00"));
+                stringBuilder.Append(AddSeconds.ToString("000;-00"));
             }
             // A "V" date is written only when EvaluateDefinitions has resolved VariableField.
             // Otherwise nothing is written after the tab.

@@ -7,8 +7,8 @@ namespace SylaRix.DefinitionElement
 {
     /// <summary>
     /// Formula variable definition (element code VF). FormulaContent holds the raw tab-separated
-    /// parts, Formula holds the resolved parts: element references, operator strings and literal
-    /// text.
+    /// parts, Formula holds the resolved parts: element references, operator characters and
+    /// literal text.
     /// </summary>
     public sealed class DefinitionFormula : BaseVariableDefinitionElement<string>
     {
@@ -96,9 +96,9 @@ namespace SylaRix.DefinitionElement
 
             List<string> formulaContentList = new List<string>();
             string op = "";
-            // An operator is not written on its own. It is held in op and put in front of every
-            // following part. Literal text gets the "F" marker, and references get their code plus
-            // name, for example "+VIPRICE" or "&Fabc".
+            // An operator (a char) is not written on its own. It is held in op and put in front of
+            // every following part. Literal text gets the "F" marker and is encoded as it was read,
+            // and references get their code plus name, for example "+VIPRICE" or "&Fabc".
             foreach (var item in Formula)
             {
                 BaseDefinitionElement element = item as BaseDefinitionElement;
@@ -108,10 +108,10 @@ namespace SylaRix.DefinitionElement
                     continue;
                 }
 
-                if (IsOperator(item.ToString()))
+                if (item is char)
                     op = item.ToString();
                 else
-                    formulaContentList.Add(op + "F" + item);
+                    formulaContentList.Add(op + "F" + Functions.Unicode(item.ToString()));
             }
 
             FormulaContent = formulaContentList; //update to the last content
@@ -131,7 +131,6 @@ namespace SylaRix.DefinitionElement
             // step with the new content.
             string field = ElementString; // property - needed to set ElementString correctly
 
-            // The output uses code page 1252, so characters outside it do not come back the same.
             byte[] bytes = Encoding.GetEncoding(1252).GetBytes(tempStr);
             ElementBytes = bytes;
             return bytes;
@@ -157,10 +156,10 @@ namespace SylaRix.DefinitionElement
             {
                 string content = item;
 
-                // A leading operator, as AssembleString writes it, becomes a separate entry.
+                // A leading operator, as AssembleString writes it, becomes a separate char entry.
                 if (content.Length > 0 && IsOperator(content.Substring(0, 1)))
                 {
-                    Formula.Add((object)content.Substring(0, 1));
+                    Formula.Add((object)content[0]);
                     content = content.Substring(1);
                 }
 
@@ -235,7 +234,7 @@ namespace SylaRix.DefinitionElement
                     continue;
                 }
 
-                if (item.ToString() == "+" || item.ToString() == "-" || item.ToString() == "*" || item.ToString() == @"\" || item.ToString() == "&")
+                if (item is char)
                     result += " " + item;
                 else
                     result += " \"" + item + "\"";

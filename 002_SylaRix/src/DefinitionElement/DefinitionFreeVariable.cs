@@ -4,8 +4,8 @@ using System.Text;
 namespace SylaRix.DefinitionElement
 {
     /// <summary>
-    /// Free text field. Only the name and content are read, so padding, lengths, prefix and suffix
-    /// keep their defaults unless set in code.
+    /// Free text field: name, content, then padding, lengths and prefix as in a variable (VI), and
+    /// the suffix.
     /// </summary>
     public sealed class DefinitionFreeVariable : BaseVariableDefinitionElement<string>
     {
@@ -35,10 +35,17 @@ namespace SylaRix.DefinitionElement
             {
                 ElementName = properties[0];
                 VariableContent = Functions.DeUnicode(properties[1]);
+                if (properties[2].StartsWith("L")) Padding = Padding.PadToMinLengthOnLeftSideOfContent;
+                else if (properties[2].StartsWith("R")) Padding = Padding.PadToMinLengthOnRightSideOfContent;
+                PadChar = properties[2].Substring(1, 1).ToCharArray()[0];
+                MinLength = Convert.ToInt32(properties[2].Substring(2, 4));
+                MaxLength = Convert.ToInt32(properties[2].Substring(6, 4));
+                Prefix = Functions.DeUnicode(properties[2].Substring(10));
+                Suffix = Functions.DeUnicode(properties[3]);
             }
             catch (Exception ex)
             {
-                throw new LabelException("Error while parsing a freeVariable element: " + properties?.ToString(), ex);
+                throw new LabelException("Error while parsing a freeVariable element: " + (properties == null ? null : string.Join(Label.cTAB.ToString(), properties)), ex);
             }
         }
 

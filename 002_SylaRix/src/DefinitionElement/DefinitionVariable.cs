@@ -17,15 +17,15 @@ namespace SylaRix.DefinitionElement
 
         /// <summary>
         /// This is also the setter of VariablePrompt, so the 60-byte limit applies to both. The
-        /// limit counts UTF-8 bytes, not characters.
+        /// limit counts the bytes of the record's code page 1252, not characters.
         /// </summary>
         public string Title
         {
             get => title;
             set
             {
-                if (Encoding.UTF8.GetByteCount(value) > 60)
-                    throw new LabelException("The Title of a variable element cannot have more than 60 utf-8 bytes");
+                if (Encoding.GetEncoding(1252).GetByteCount(value) > 60)
+                    throw new LabelException("The Title of a variable element cannot have more than 60 bytes");
                 title = value;
             }
         }
@@ -78,7 +78,7 @@ namespace SylaRix.DefinitionElement
             }
             catch (Exception ex)
             {
-                throw new LabelException("Error while parsing an alphanumeric element: " + properties?.ToString(), ex);
+                throw new LabelException("Error while parsing an alphanumeric element: " + (properties == null ? null : string.Join(Label.cTAB.ToString(), properties)), ex);
             }
         }
 
