@@ -70,6 +70,7 @@ namespace Tests
             Click("cmdLoadPrintFormat");
             Assert.Equal("Crate", _standIn.Printer.CurrentFormat);
             Assert.True(_standIn.Printer.Printing);
+            Assert.True(C<Button>("btnPrint").Enabled);
             Click("btnTriggerPrint");
             Assert.Equal("1", C<Label>("lbStCount").Text);
             Click("btnTestPrint");
@@ -116,25 +117,44 @@ namespace Tests
         [Fact]
         public void AdvancedSettingsAreReadAndSaved()
         {
-            Open();
-            SelectTab(4, "master");
-            Assert.Equal(500, C<NumericUpDown>("nmMechanicalLength").Value);
-            C<NumericUpDown>("nmMechanicalLength").Value = 800;
-            C<CheckBox>("cbSaveInPrinterMemory").Checked = true;
-            Click("cmdSpeichern");
-            Assert.Equal(800, _standIn.Printer.Properties["MechanicalLength"]);
-            Assert.Equal("true", SettingsProxy.GetInst().SaveInPrinterMemory);
-            SettingsProxy.GetInst().SaveInPrinterMemory = "false";
+            var proxy = SettingsProxy.GetInst();
+            proxy.SavePrinterSettings = true;
+            try
+            {
+                Open();
+                SelectTab(3, "secret");
+                SelectTab(5, "master");
+                SelectTab(4);
+                Assert.Equal(500, C<NumericUpDown>("nmMechanicalLength").Value);
+                C<NumericUpDown>("nmMechanicalLength").Value = 800;
+                C<CheckBox>("cbSaveInPrinterMemory").Checked = true;
+                Click("cmdSpeichern");
+                Assert.Equal(800, _standIn.Printer.Properties["MechanicalLength"]);
+                Assert.Equal("true", proxy.SaveInPrinterMemory);
+
+                C<CheckBox>("cbSaveInPrinterMemory").Checked = false;
+                _standIn.Printer.Stop();
+                SelectTab(0);
+                Assert.True(C<CheckBox>("cbSaveInPrinterMemory").Checked);
+            }
+            finally
+            {
+                proxy.SaveInPrinterMemory = "false";
+                proxy.SavePrinterSettings = false;
+                File.Delete(Path.Combine("/home/share/formatconverter/Config", _driver + ".xml"));
+            }
         }
 
         [Fact]
         public void CommonVariablesBatchOffsetAuditAndDateTablesAreSaved()
         {
             _standIn.Printer.CommonVariables[2] = "before";
+            _driver.SetAuditCode(new[] { "AC", "Line 1", "Cust-A", "S" });
             Open();
-            SelectTab(5, "master");
+            SelectTab(4, "master");
+            SelectTab(5);
             Assert.Equal("before", C<TextBox>("txtCommonVariable2").Text);
-            Click("cmdAuslesen");
+            Assert.Equal("Cust-A", C<TextBox>("txtAuditCustomer").Text);
             Assert.Equal("M1", C<TextBox>("tmes0").Text);
             C<TextBox>("txtCommonVariable1").Text = "Lot 7";
             C<ComboBox>("cboSevenDay").SelectedIndex = 2;
@@ -150,7 +170,7 @@ namespace Tests
             Assert.Equal("Lot 7", printer.CommonVariables[1]);
             Assert.Equal(new[] { "2", "6", "0" }, printer.SevenDayBatch);
             Assert.Equal(new[] { "3", "15" }, printer.TimeOffset);
-            Assert.Equal(new[] { "L1", "", "Köln" }, printer.AuditCode);
+            Assert.Equal(new[] { "L1", "Cust-A", "Köln" }, printer.AuditCode);
             Assert.Equal("Mo", printer.DateTables[1][0]);
             Assert.Equal("De", printer.DateTables[1][18]);
         }
@@ -213,6 +233,11 @@ namespace Tests
                 Assert.EndsWith(" (Offline)", _form.Text);
                 Assert.Equal(150, C<NumericUpDown>("nmPrintSpeed").Value);
                 Assert.Equal(40, C<NumericUpDown>("nmDensity").Value);
+                SelectTab(3, "secret");
+                Assert.True(C<Panel>("pnlParameter").Visible);
+                C<NumericUpDown>("nmPrintSpeed").Value = 175;
+                Click("cmdSpeichern");
+                Assert.Equal("175", proxy.Speed_InDoc);
             }
             finally
             {

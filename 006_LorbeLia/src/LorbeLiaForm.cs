@@ -146,7 +146,7 @@ namespace LorbeLia
         else if (tabControlNG.SelectedIndex == 4)
         {
           // Tabs 4 and 5 share one flag, so one Service password opens both for the lifetime of
-          // the form.
+          // the form, and both are read then.
           if (!_bPwokService)
           {
             if (ShowPasswordDialog("Service"))
@@ -156,6 +156,7 @@ namespace LorbeLia
               // Layout is suspended while the many fields are filled, so the page redraws once.
               this.SuspendLayout();
               ShowAdvancedSettings();
+              ShowSystemVariables();
               this.ResumeLayout(true);
             }
             else
@@ -174,6 +175,7 @@ namespace LorbeLia
               cmdStop_Click(this, null);
               _bPwokService = true;
               this.SuspendLayout();
+              ShowAdvancedSettings();
               ShowSystemVariables();
               this.ResumeLayout(true);
             }
@@ -231,9 +233,12 @@ namespace LorbeLia
         Cursor.Current = Cursors.WaitCursor;
         Cursor = Cursors.WaitCursor;
         CheckConnection();
-        // Returning here also skips the last line of the method, so the parameter panel stays
-        // hidden while the printer is offline.
-        if (!_nwPrinterDriver.IsConnected) return;
+        // Offline, the panel shows the offline values that ShowOfflineSettings filled.
+        if (!_nwPrinterDriver.IsConnected)
+        {
+          pnlParameter.Visible = true;
+          return;
+        }
         _printerProperties = _nwPrinterDriver.ReadPrinterProperties();
 
         ShowAdvancedProperties();
@@ -388,15 +393,18 @@ namespace LorbeLia
 
         string[] sData131 = _nwPrinterDriver.RequestAuditCode();
 
+        // The last accepted values are set first, so the check in TextChanged keeps the
+        // printer's audit code as read.
         if (sData131.Length > 3)
         {
-          txtAuditLine.Text = sData131[1];
           _txtAuditLine1 = sData131[1];
-          txtAuditCustomer.Text = sData131[2];
+          txtAuditLine.Text = sData131[1];
           _txtAuditCustomer1 = sData131[2];
-          txtAuditSite.Text = sData131[3];
+          txtAuditCustomer.Text = sData131[2];
           _txtAuditSite1 = sData131[3];
+          txtAuditSite.Text = sData131[3];
         }
+        RefreshDateTables((int)nmWeek.Value);
 
         Cursor.Current = Cursors.Default;
       }
@@ -588,7 +596,7 @@ namespace LorbeLia
           }
         case "2":
           {
-            return "Italien";
+            return "Italian";
           }
         case "3":
           {
@@ -750,9 +758,8 @@ namespace LorbeLia
     private void FillAdvancedLabelProperties(IEnumerable<PrinterDriver.strucAdvancedLabelProperties> printerAdvancedLabelProperties)
     {
       lvVariables.Items.Clear();
-      // The cast requires a List. The same list instance goes to lvVariables, and
-      // GetAdvancedLabelProperties returns it for saving.
-      lvVariables.AdvancedLabelPropertieses = (List<PrinterDriver.strucAdvancedLabelProperties>)printerAdvancedLabelProperties;
+      // lvVariables edits a copy, and GetAdvancedLabelProperties returns it for saving.
+      lvVariables.AdvancedLabelPropertieses = new List<PrinterDriver.strucAdvancedLabelProperties>(printerAdvancedLabelProperties);
       foreach (PrinterDriver.strucAdvancedLabelProperties advancedLabelProperties in printerAdvancedLabelProperties)
       {
         ListViewItem oListViewItem = new ListViewItem(advancedLabelProperties.Name);
@@ -914,7 +921,6 @@ namespace LorbeLia
         {
           SendStopToPrinter();
           ShowSystemVariables();
-          RefreshDateTables((int)nmWeek.Value);
         }
       }
     }
@@ -924,6 +930,10 @@ namespace LorbeLia
       CheckConnection();
       if (_nwPrinterDriver.IsConnected)
       {
+        // Stored as "true" or "false" to match the comparison in the constructor, before the
+        // offline settings save it with the driver configuration.
+        if (_bPwokService)
+          SettingsProxy.GetInst().SaveInPrinterMemory = cbSaveInPrinterMemory.Checked.ToString().ToLower();
         if (_bPwokManage)
         {
           // Offline settings are stored before the printer write, so the values are also kept
@@ -933,8 +943,6 @@ namespace LorbeLia
         }
         if (_bPwokService)
         {
-          // Stored as "true" or "false" to match the comparison in the constructor.
-          SettingsProxy.GetInst().SaveInPrinterMemory = cbSaveInPrinterMemory.Checked.ToString().ToLower();
           SetAdvancedSettings();
           SetSystemVariables();
         }
@@ -1069,8 +1077,8 @@ namespace LorbeLia
       {
         //The min and max values of the DateTimePicker depend on the culture of the
         //driver (language), so reset them first before try to assign the current time.
-        pickerTime.MinDate = DateTime.MinValue;
-        pickerTime.MaxDate = DateTime.MaxValue;
+        pickerTime.MinDate = DateTimePicker.MinimumDateTime;
+        pickerTime.MaxDate = DateTimePicker.MaximumDateTime;
         pickerTime.Value = DateTime.Now;
       }
       catch (Exception ex)
@@ -1085,8 +1093,8 @@ namespace LorbeLia
       {
         //The min and max values of the DateTimePicker depend on the culture of the
         //driver (lanuage), so reset them first before trying to assign the current date.
-        pickerDate.MinDate = DateTime.MinValue;
-        pickerDate.MaxDate = DateTime.MaxValue;
+        pickerDate.MinDate = DateTimePicker.MinimumDateTime;
+        pickerDate.MaxDate = DateTimePicker.MaximumDateTime;
         pickerDate.Value = DateTime.Today;
       }
       catch (Exception ex)
@@ -1167,10 +1175,11 @@ namespace LorbeLia
         Thread.Sleep(1000);
         foreach (object oFormat in lstFormats.SelectedItems)
         {
-          // List items have the form built in ShowFormats, "001: NAME". The format name is the
-          // text after the first colon, up to any further colon.
-          string sFormat = oFormat.ToString().Split(":".ToCharArray()[0])[1].Trim();
+          // List items have the form built in ShowFormats, "001: NAME". The format name is all
+          // the text after the first colon.
+          string sFormat = oFormat.ToString().Split(":".ToCharArray(), 2)[1].Trim();
           _nwPrinterDriver.CurrentFormat = sFormat;
+          btnPrint.Enabled = true;
           _nwPrinterDriver.SendSequence(_nwPrinterDriver.CreateSequence("I," + _nwPrinterDriver.CurrentFormat + "," + nmQuantity.Value));
           Thread.Sleep(1000);
           UpdatePrintCount();
@@ -1225,7 +1234,7 @@ namespace LorbeLia
           Thread.Sleep(1000);
           foreach (object oFormat in lstFormats.SelectedItems)
           {
-            string sFormat = oFormat.ToString().Split(":".ToCharArray()[0])[1].Trim();
+            string sFormat = oFormat.ToString().Split(":".ToCharArray(), 2)[1].Trim();
             _nwPrinterDriver.DeleteFormat(sFormat);
           }
         }
@@ -1309,8 +1318,7 @@ namespace LorbeLia
     #region CommonVariables
 
     /// <summary>
-    /// Invalid text is replaced by the last accepted value. That assignment raises TextChanged
-    /// again, and the restored text passes the check.
+    /// Invalid text is replaced by the last accepted value, or the value read from the printer.
     /// </summary>
     private void txtAuditLine_TextChanged(object sender, EventArgs e)
     {
@@ -1668,7 +1676,7 @@ namespace LorbeLia
       Cursor.Current = Cursors.WaitCursor;
       foreach (object oFormat in lstFormats.SelectedItems)
       {
-        string sFormat = oFormat.ToString().Split(":".ToCharArray()[0])[1].Trim();
+        string sFormat = oFormat.ToString().Split(":".ToCharArray(), 2)[1].Trim();
         try
         {
           string cmd;
@@ -1722,7 +1730,7 @@ namespace LorbeLia
         if ((dlg.ShowDialog() == DialogResult.OK) && (dlg.FileName.Length > 0))
         {
           string fileName = dlg.FileName;
-          _postViewImage.Save(fileName);
+          _postViewImage.Save(fileName, System.Drawing.Imaging.ImageFormat.Bmp);
           Close();
         }
       }

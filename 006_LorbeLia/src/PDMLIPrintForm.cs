@@ -2905,7 +2905,7 @@ namespace LorbeLia
                 {
                     string path = dlg.FileName;
 
-                    _postViewImage.Save(path);
+                    _postViewImage.Save(path, System.Drawing.Imaging.ImageFormat.Bmp);
 
                     // A successful save closes the whole dialog.
                     Close();

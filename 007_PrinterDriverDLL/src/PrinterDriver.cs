@@ -71,6 +71,7 @@ namespace PrinterDriverDLL
                 oPrinterConfig = new PrinterConfig(ToString(), ToString());
             oPrinterConfig.Speed = sSpeed;
             oPrinterConfig.Density = sDensity;
+            oPrinterConfig.SaveInPrinterMemory = Components.Settings.SettingsProxy.GetInst().SaveInPrinterMemory;
             if (savePrinterSettings)
                 oPrinterConfig.SavePrinterConfig();
         }

@@ -40,6 +40,7 @@ namespace PrinterStandIn
 
         private readonly object _lock = new object();
         private TcpListener _listener;
+        private readonly List<TcpClient> _clients = new List<TcpClient>();
 
         public Action<string> Log { get; set; } = text => { };
         public int Port { get; private set; }
@@ -85,9 +86,12 @@ namespace PrinterStandIn
             new Thread(Accept) { IsBackground = true }.Start();
         }
 
+        /// <summary>Switched off: no new connection, and the open ones are closed.</summary>
         public void Stop()
         {
             _listener.Stop();
+            lock (_clients)
+                _clients.ForEach(c => c.Close());
         }
 
         private void Accept()
@@ -97,6 +101,8 @@ namespace PrinterStandIn
                 while (true)
                 {
                     TcpClient client = _listener.AcceptTcpClient();
+                    lock (_clients)
+                        _clients.Add(client);
                     new Thread(() => Serve(client)) { IsBackground = true }.Start();
                 }
             }
@@ -135,6 +141,9 @@ namespace PrinterStandIn
                     }
                 }
                 catch (IOException)
+                {
+                }
+                catch (ObjectDisposedException)
                 {
                 }
             }

@@ -165,6 +165,7 @@ namespace PrinterDriverDLL.Components
                 // gives a non-empty string.
                 eRootElements.AppendChild(CreateXmlElement("AdvancedLabelProperties", SerializeToBase64String(AdvancedLabelProperties)));
                 eRootElements.AppendChild(CreateXmlElement("PrintHeads", PrintHeads));
+                eRootElements.AppendChild(CreateXmlElement("SaveInPrinterMemory", SaveInPrinterMemory));
                 // bool.ToString gives "True" or "False", which Convert.ToBoolean parses back on
                 // load.
                 eRootElements.AppendChild(CreateXmlElement("DeleteAllFormats", DeleteAllFormats.ToString()));
@@ -238,8 +239,12 @@ namespace PrinterDriverDLL.Components
                 xnTemp = _xmlDoc.SelectSingleNode("//PrinterConfig//PrintHeads");
                 if ((xnTemp != null) && (xnTemp.InnerText != ""))
                     PrintHeads = xnTemp.InnerText;
+                xnTemp = _xmlDoc.SelectSingleNode("//PrinterConfig//SaveInPrinterMemory");
+                if ((xnTemp != null) && (xnTemp.InnerText != ""))
+                    SaveInPrinterMemory = xnTemp.InnerText;
 
-                //Installed Fonts
+                //Installed Fonts, replacing those of an earlier load
+                InstalledFonts.Clear();
                 for (int i = 0; _xmlDoc.SelectNodes("//PrinterConfig//InstalledFonts//Font") != null && i < _xmlDoc.SelectNodes("//PrinterConfig//InstalledFonts//Font").Count; i++)
                 {
                     InstalledFontObj fontObj = new InstalledFontObj();
