@@ -25,22 +25,28 @@ namespace Tests
             Priv.Modal(() => _form.Show());
         }
 
-        /// <summary>Edits a row of a settings list as a user does: a click opens its box, the new value goes in, the box loses the focus.</summary>
-        private static void Edit(EditableProperties list, string description, string value)
+        /// <summary>
+        /// Edits a row of a settings list as a user does: a click opens its box, the new value goes
+        /// in, the box loses the focus. Returns the messages shown.
+        /// </summary>
+        private static System.Collections.Generic.List<string> Edit(EditableProperties list, string description, string value)
         {
             ListViewItem item = list.Items.Cast<ListViewItem>().Single(i => i.Text == description);
             list.SelectedItems.Clear();
-            list.BeginEdit(item);
-            if (list.ComboBox.Visible)
+            return Priv.Modal(() =>
             {
-                list.ComboBox.SelectedItem = value;
-                Priv.Call(list.ComboBox, "OnLostFocus", EventArgs.Empty);
-            }
-            else if (list.EditBox.Visible)
-            {
-                list.EditBox.Text = value;
-                Priv.Call(list.EditBox, "OnLostFocus", EventArgs.Empty);
-            }
+                list.BeginEdit(item);
+                if (list.ComboBox.Visible)
+                {
+                    list.ComboBox.SelectedItem = value;
+                    Priv.Call(list.ComboBox, "OnLostFocus", EventArgs.Empty);
+                }
+                else if (list.EditBox.Visible)
+                {
+                    list.EditBox.Text = value;
+                    Priv.Call(list.EditBox, "OnLostFocus", EventArgs.Empty);
+                }
+            });
         }
 
         private byte[] Value(string key) => _standIn.Printer.Configuration[key].Value;
@@ -80,18 +86,22 @@ namespace Tests
         [Fact]
         public void FormatsLoadPrintTestTriggerStopDeleteAndSave()
         {
+            _driver.CurrentFormat = "Crate";
             Open();
             SelectTab(2);
             var formats = C<ListBox>("lstFormats");
             formats.SelectedIndex = 0;
             Click("cmdLoadPrintFormat", "OK");
             Assert.Equal("Box", _standIn.Printer.CurrentFormat);
+            Assert.True(C<Button>("btnPrint").Enabled);
+            Assert.Equal("Box", _driver.CurrentFormat);
             Click("btnTriggerPrint");
             Assert.Equal("1", C<Label>("lbStCount").Text);
             Click("btnTestPrint");
             Assert.Equal(2, _standIn.Printer.PrintCount);
             Click("btnPrint");
             Assert.True(_standIn.Printer.Printing);
+            Assert.Equal("Box", _standIn.Printer.CurrentFormat);
             Click("cmdStop");
             Assert.False(_standIn.Printer.Printing);
             string saved = Priv.InDialogFolder(() => Click("cmdSavePrintFormat", "Save"));
@@ -103,17 +113,18 @@ namespace Tests
         [Fact]
         public void SettingsKeysAreReadEditedAndSaved()
         {
+            _standIn.Printer.Configuration["PRE_FEED"].Value = new byte[] { 0, 30 };
             Open();
             SelectTab(3);
             var list = C<EditableProperties>("lvEdit");
-            Assert.Equal("2", list.Items.Cast<ListViewItem>().Single(i => i.Text == "Pre feed").SubItems[1].Text);
+            Assert.Equal("2.5", list.Items.Cast<ListViewItem>().Single(i => i.Text == "Pre feed").SubItems[1].Text);
+            Edit(list, "Pre feed", "2.5");
             Edit(list, "Speed", "200");
-            Edit(list, "Pre feed", "3");
             Edit(list, "Direction", "On");
             Edit(list, "Data input format", "EPL");
             Click("cmdSpeichern");
             Assert.Equal(new byte[] { 0, 200 }, Value("SPEED"));
-            Assert.Equal(new byte[] { 0, 36 }, Value("PRE_FEED"));
+            Assert.Equal(new byte[] { 0, 30 }, Value("PRE_FEED"));
             Assert.Equal(new byte[] { 1 }, Value("DIRECTION"));
             Assert.Equal(new byte[] { (byte)'E', (byte)'P', (byte)'L', 0 }, Value("DATA_INPUT_FORMAT"));
 
@@ -134,14 +145,17 @@ namespace Tests
         }
 
         [Fact]
-        public void ValueOutOfRangeIsRefused()
+        public void ValueOutOfRangeOrTypeIsRefusedAndARestartAnnounced()
         {
             Open();
             SelectTab(3);
-            Edit(C<EditableProperties>("lvEdit"), "Speed", "400");
-            var messages = Click("cmdSpeichern");
-            Assert.Contains(messages, m => m.Contains("The parameter could not be set.") && m.Contains("SPEED"));
+            var list = C<EditableProperties>("lvEdit");
+            Assert.Equal(new[] { "The value is out of range: 50 to 300 mm/s." }, Edit(list, "Speed", "400"));
+            Assert.Equal(new[] { "The value is out of range: 50 to 300 mm/s." }, Edit(list, "Speed", "fast"));
+            Assert.Equal(new[] { "Restart the printer for the change to take effect." }, Edit(list, "Resolution", "600"));
+            Click("cmdSpeichern");
             Assert.Equal(new byte[] { 0, 150 }, Value("SPEED"));
+            Assert.Equal(new byte[] { 2, 88 }, Value("RESOLUTION"));
         }
 
         [Fact]
@@ -171,6 +185,9 @@ namespace Tests
                 Open();
                 SelectTab(3);
                 Priv.Modal(() => C<TabControl>("tabControl1").SelectedIndex = 1);
+                SelectTab(0);
+                SelectTab(3);
+                Assert.Single(Edit(C<EditableProperties>("lvEdit"), "Darkness", "15"));
                 Edit(C<EditableProperties>("lvEdit"), "Darkness", "7");
                 Click("cmdSpeichern");
                 Assert.Equal("7", proxy.AdvancedLabelProperties_InDoc.Single().Value);
@@ -187,12 +204,28 @@ namespace Tests
         public void PrinterClockIsSetFromThePC()
         {
             _standIn.Printer.ClockOffset = TimeSpan.FromDays(-3);
+            var sent = new System.Collections.Generic.List<string>();
+            _standIn.Printer.Log = sent.Add;
             Open();
             SelectTab(4, "master");
+            Click("cmdSpeichern");
+            Assert.DoesNotContain(sent, c => c.Contains("CLK,"));
             Click("cmdPCDate");
             Click("cmdPCTime");
             Click("cmdSpeichern");
             Assert.InRange(_standIn.Printer.ClockOffset.TotalMinutes, -2, 2);
+        }
+
+        [Fact]
+        public void SaveOrEnterBeforeTheSettingsAreReadChangesNothing()
+        {
+            _standIn.Printer.ClockOffset = TimeSpan.FromDays(-3);
+            var before = _standIn.Printer.Properties.ToList();
+            Open();
+            Click("cmdSpeichern");
+            Priv.Call(_form, "NWPrinterForm_KeyDown", _form, new KeyEventArgs(Keys.Return));
+            Assert.Equal(before, _standIn.Printer.Properties.ToList());
+            Assert.InRange(_standIn.Printer.ClockOffset.TotalDays, -3.01, -2.99);
         }
 
         [Fact]

@@ -113,8 +113,8 @@ namespace LorbeLia
 
             _offline = false;
 
-            // Checked only once here. CheckConnection also tries to reconnect as a side effect,
-            // but it returns the state from before that attempt.
+            // Checked only once here. CheckConnection also tries to reconnect, and returns the
+            // state after that attempt.
             if (!CheckConnection())
             {
                 Text = Text + " (Offline)";
@@ -275,12 +275,6 @@ namespace LorbeLia
         {
             try
             {
-                // The second call clears the list again, so after this pair the list shows printer
-                // keys. The first call leaves behind only its description-to-key entries in KVP.
-                Initialize_Paramters(SettingsProxy.GetInst().AdvancedLabelProperties_InDoc);
-
-                Initialize_Paramters();
-
                 pnlParameter.Visible = false;
 
                 Cursor.Current = Cursors.WaitCursor;
@@ -293,8 +287,15 @@ namespace LorbeLia
 
                     Cursor = Cursors.Default;
 
+                    // Offline, the panel shows the parameters that ShowOfflineSettings filled.
+                    pnlParameter.Visible = true;
+
                     return;
                 }
+
+                // The sub-tab shown decides the list: the document's print-format parameters or
+                // the printer's keys.
+                Initialize_Paramters(tabControl1.SelectedTab == tabPrintFormatParameters ? SettingsProxy.GetInst().AdvancedLabelProperties_InDoc : null);
 
                 // Kept in _printerProperties and written back unchanged by SetPrinterSettings and
                 // SetAdvancedSettings.
@@ -320,7 +321,7 @@ namespace LorbeLia
                     pickerTime.MinDate = DateTimePicker.MinimumDateTime;
                     pickerTime.MaxDate = DateTimePicker.MaximumDateTime;
                     // Assigning Value raises ValueChanged when the value differs, which sets
-                    // pickerTime_changed. A later save therefore also sends the clock.
+                    // pickerTime_changed; it is cleared again below.
                     pickerTime.Value = dd;
                 }
 
@@ -341,6 +342,9 @@ namespace LorbeLia
                     }
                 }
 
+                // Filled from the printer, not changed by the user.
+                pickerTime_changed = _pickerDate_changed = false;
+
                 #endregion Current Time/Date
 
                 Cursor.Current = Cursors.Default;
@@ -357,8 +361,6 @@ namespace LorbeLia
                     LorbeLiaRes.MsgErrorPrinterSettingsRead, Application.ProductName,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
-            // Runs on every path, including the early return for a missing connection, so the
-            // panel hidden above is always shown again.
             pnlParameter.Visible = true;
         }
 
@@ -433,6 +435,9 @@ namespace LorbeLia
                         }
                     }
 
+                    // Filled from the printer, not changed by the user.
+                    pickerTime_changed = _pickerDate_changed = false;
+
                     #endregion Current Time/Date
 
                     grpFirmwareUpdate.Visible = PrinterDriver.IsUnicodePrinter;
@@ -488,8 +493,10 @@ namespace LorbeLia
 
                 #endregion Current Time/Date
 
-                // Runs on every save, even when the clock was not changed.
-                PrinterDriver.SavePrinterProperties(_printerProperties, true);
+                // Written back only once read (on the Settings or Advanced tab); until then its
+                // Date is the default.
+                if (_printerProperties.Date != default(DateTime))
+                    PrinterDriver.SavePrinterProperties(_printerProperties, true);
 
                 Cursor.Current = Cursors.Default;
             }
@@ -590,8 +597,6 @@ namespace LorbeLia
                     }
                 }
 
-                // CheckConnection returns the state from before the reconnect, so IsConnected is
-                // read again on the next line.
                 CheckConnection();
 
                 if (!PrinterDriver.IsConnected)
@@ -652,7 +657,8 @@ namespace LorbeLia
             {
                 CheckConnection();
 
-                if (!PrinterDriver.IsConnected)
+                // Nothing to write back before the properties were read.
+                if (!PrinterDriver.IsConnected || _printerProperties.Date == default(DateTime))
                 {
                     return;
                 }
@@ -818,9 +824,8 @@ namespace LorbeLia
         }
 
         /// <summary>
-        /// Returns the connection state seen on entry. When disconnected with an existing
-        /// connection object, it rebuilds the connection from the same type and string. Callers
-        /// that need the result of that reconnect must read IsConnected afterwards.
+        /// When disconnected with an existing connection object, it rebuilds the connection from
+        /// the same type and string. Returns the connection state after that.
         /// </summary>
         private bool CheckConnection()
         {
@@ -848,7 +853,7 @@ namespace LorbeLia
                 }
             }
 
-            return changed;
+            return PrinterDriver.IsConnected;
         }
 
         private void cmdAuslesen_Click(object sender, EventArgs e)
@@ -987,10 +992,11 @@ namespace LorbeLia
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            // Pending edits belong to the list being replaced, so they are dropped here.
-            ChangedKeys.Clear();
-
+            // Pending edits belong to the list being replaced, so they are dropped here, the open
+            // array edit that HideEditArray records too.
             HideEditArray();
+
+            ChangedKeys.Clear();
 
             lvEdit.BeginUpdate();
 
@@ -1714,8 +1720,8 @@ namespace LorbeLia
 
         private byte[] GetBytesFromString(EditableProperties.strucColumnInfo colInfo, string valueString, ref bool invalidCast)
         {
-            // Converts mm back to printer units: divide by 1/12, then add 0.5 before the int cast,
-            // which rounds non-negative values half up. For example, "2.5" gives 30. float.Parse
+            // Converts mm back to printer units: divide by 1/12 and round to the nearest unit, for
+            // negative values too. For example, "2.5" gives 30 and "-1" gives -12. float.Parse
             // uses the current culture's decimal separator.
             if (colInfo.Mm12ToMm)
             {
@@ -1727,7 +1733,7 @@ namespace LorbeLia
                     {
                         var v = float.Parse(str) / 0.0833333333;
 
-                        tmpVal += "," + ((int)(v + 0.5));
+                        tmpVal += "," + ((int)Math.Round(v));
                     }
                     valueString = tmpVal.Substring(1);
                 }
@@ -1735,8 +1741,8 @@ namespace LorbeLia
                 {
                     if (valueString.Length > 0)
                     {
-                        var v = (float.Parse(valueString) / 0.0833333333) + 0.5;
-                        valueString = ((int)v).ToString();
+                        var v = float.Parse(valueString) / 0.0833333333;
+                        valueString = ((int)Math.Round(v)).ToString();
                     }
                     else
                     {
@@ -2205,17 +2211,15 @@ namespace LorbeLia
 
                     foreach (var t in splitStr)
                     {
-                        // Each element is scaled by 1/12 and rounded half up. For example, 30
-                        // gives 2.5, which rounds to 3.
-                        tmp += "," + ((int)((Val(t) * 0.0833333333) + 0.5));
+                        // Each element is shown in mm as the printer holds it. For example, 30
+                        // gives 2.5.
+                        tmp += "," + (Val(t) / 12.0).ToString("0.##");
                     }
                     valueString = tmp.Substring(1);
                 }
                 else
                 {
-                    var tmp = (int)((Val(valueString) * 0.0833333333) + 0.5);
-
-                    valueString = (tmp).ToString();
+                    valueString = (Val(valueString) / 12.0).ToString("0.##");
                 }
                 if (neg)
                 {
@@ -2343,7 +2347,7 @@ namespace LorbeLia
 
                 bool invalidCast = false;
 
-                if (key.Name != listView.LI.Text) continue;
+                if (key.Description != listView.LI.Text) continue;
 
                 if (key.ValidatingType == typeof(DateTime))
                 {
@@ -2361,13 +2365,11 @@ namespace LorbeLia
                 }
                 else
                 {
-                    if (key.IsNumeric)
+                    if (key.IsNumeric && key.Type != "onoff")
                     {
-                        // The cell must hold an integer here. Int32.Parse throws otherwise.
-                        int i = Int32.Parse(listView.SelectedItems[0].SubItems[1].Text);
-                        // Min and Max are in displayed units, so for mm-converted keys they have
-                        // already been divided by 12.
-                        if (i > key.Max || i < key.Min)
+                        // The cell must hold a number. Min and Max are in displayed units, so for
+                        // mm-converted keys they have already been divided by 12.
+                        if (!double.TryParse(listView.SelectedItems[0].SubItems[1].Text, out double i) || i > key.Max || i < key.Min)
                         {
                             MessageBox.Show(
                                 LorbeLiaRes.MsgOutOfRange.Replace("%1", key.Min.ToString()).Replace("%2", key.Max.ToString()).Replace("%3", key.UnitName));
@@ -2452,8 +2454,8 @@ namespace LorbeLia
             }
             else if (e.KeyData == Keys.Return)
             {
-                // Return writes the printer properties and the clock. It does not write the edited
-                // parameter list, which only the save button sends.
+                // Return writes back the printer properties read and a changed clock. It does not
+                // write the edited parameter list, which only the save button sends.
                 SetPrinterSettings();
 
                 SetAdvancedSettings();
@@ -2612,6 +2614,10 @@ namespace LorbeLia
                         string format = selectedItem.ToString().Split(":".ToCharArray()[0])[1].Trim();
 
                         PrinterDriver.SendSequence(PrinterDriver.CreateSequence("J," + format + "," + nmQuantity.Value.ToString()), 0);
+
+                        PrinterDriver.CurrentFormat = format;
+
+                        btnPrint.Enabled = true;
 
                         Thread.Sleep(1000);
 
@@ -3097,7 +3103,7 @@ namespace LorbeLia
 
         private void pickerDate_ValueChanged(object sender, EventArgs e)
         {
-            // Programmatic Value changes set this too (see ShowPrinterSettings).
+            // Programmatic fills clear this again afterwards (see ShowPrinterSettings).
             _pickerDate_changed = true;
         }
 
@@ -3141,8 +3147,10 @@ namespace LorbeLia
 
         private void lvEdit_Editbox_LostFocus(object sender, EventArgs e)
         {
-            // Validation must run first so a rejected value is restored in the cell before
-            // ApplyEdit records the cell text.
+            // A cell only opened is not recorded. Validation must run first so a rejected value is
+            // restored in the cell before ApplyEdit records the cell text.
+            if (!lvEdit.Changed) return;
+
             ValidateInput(lvEdit, true);
 
             ApplyEdit();

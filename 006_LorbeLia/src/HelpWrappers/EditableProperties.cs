@@ -58,6 +58,9 @@ namespace LorbeLia.HelpWrappers
         /// <summary>The row being edited.</summary>
         public ListViewItem LI { get; private set; }
 
+        /// <summary>Whether the last edit changed the row's value.</summary>
+        public bool Changed { get; private set; }
+
         public Type ValidationType
         {
             get { return EditBox.ValidatingType; }
@@ -119,11 +122,14 @@ namespace LorbeLia.HelpWrappers
 
         private void EndEdit(Control box, string text)
         {
+            Changed = false;
             if (!box.Visible)
                 return;
             box.Visible = false;
-            if (LI != null)
-                LI.SubItems[1].Text = text;
+            if (LI == null)
+                return;
+            Changed = LI.SubItems[1].Text != text;
+            LI.SubItems[1].Text = text;
         }
     }
 }
