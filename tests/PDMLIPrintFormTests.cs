@@ -177,7 +177,9 @@ namespace Tests
             var proxy = SettingsProxy.GetInst();
             proxy.AdvancedLabelProperties_InDoc = new System.Collections.Generic.List<PrinterDriver.strucAdvancedLabelProperties>
             {
-                new PrinterDriver.strucAdvancedLabelProperties { Key = "DARKNESS", Name = "Darkness", Value = "5", Max = 10, Default = "5" }
+                new PrinterDriver.strucAdvancedLabelProperties { Key = "DARKNESS", Name = "Darkness", Value = "5", Max = 10, Default = "5" },
+                new PrinterDriver.strucAdvancedLabelProperties { Key = "MIRROR", Name = "Mirror", Value = "0", Max = 1, Default = "0" },
+                new PrinterDriver.strucAdvancedLabelProperties { Key = "TEXT", Name = "Label text", Value = "A1", Alphanumeric = true, Max = 20 }
             };
             string settings = "/home/share/formatconverter/Config/DriverSettings.xml";
             try
@@ -189,8 +191,10 @@ namespace Tests
                 SelectTab(3);
                 Assert.Single(Edit(C<EditableProperties>("lvEdit"), "Darkness", "15"));
                 Edit(C<EditableProperties>("lvEdit"), "Darkness", "7");
+                Assert.Empty(Edit(C<EditableProperties>("lvEdit"), "Mirror", "On"));
+                Assert.Empty(Edit(C<EditableProperties>("lvEdit"), "Label text", "B2"));
                 Click("cmdSpeichern");
-                Assert.Equal("7", proxy.AdvancedLabelProperties_InDoc.Single().Value);
+                Assert.Equal(new[] { "7", "1", "B2" }, proxy.AdvancedLabelProperties_InDoc.Select(p => p.Value));
                 Assert.True(File.Exists(settings));
             }
             finally
@@ -208,8 +212,11 @@ namespace Tests
             _standIn.Printer.Log = sent.Add;
             Open();
             SelectTab(4, "master");
+            _standIn.Printer.ClockOffset = TimeSpan.FromDays(-1);
             Click("cmdSpeichern");
+            Priv.Call(_form, "NWPrinterForm_KeyDown", _form, new KeyEventArgs(Keys.Return));
             Assert.DoesNotContain(sent, c => c.Contains("CLK,"));
+            Assert.InRange(_standIn.Printer.ClockOffset.TotalDays, -1.01, -0.99);
             Click("cmdPCDate");
             Click("cmdPCTime");
             Click("cmdSpeichern");

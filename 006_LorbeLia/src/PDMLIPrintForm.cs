@@ -534,8 +534,8 @@ namespace LorbeLia
                     i++;
 
                     // Items are shown as a three-digit index, a colon, and the name, for example
-                    // "007: name". Load, delete and save recover the name by splitting on ':' and
-                    // taking the second piece.
+                    // "007: name". Load, delete and save recover the name as all the text after
+                    // the first ':'.
                     lstFormats.Items.Add(i.ToString("000") + ": " + format);
                 }
                 lstFormats.EndUpdate();
@@ -665,7 +665,8 @@ namespace LorbeLia
 
                 Cursor = Cursors.WaitCursor;
 
-                PrinterDriver.SavePrinterProperties(_printerProperties, false);
+                // The clock is left out: SetAdvancedSettings writes it, and only when changed.
+                PrinterDriver.SavePrinterProperties(_printerProperties, false, false);
 
                 Cursor = Cursors.Default;
             }
@@ -2385,7 +2386,9 @@ namespace LorbeLia
 
                             NewValue = ((EditableProperties)lvEdit).SelectedItems[0].SubItems[1].Text,
                             IdleOnly = key.IdleOnly,
-                            OldValue = GetStringFromBytes(key, (byte[])((EditableProperties)lvEdit).SelectedItems[0].Tag),
+                            OldValue = ((EditableProperties)lvEdit).SelectedItems[0].Tag is byte[] oldBytes
+                                ? GetStringFromBytes(key, oldBytes)
+                                : ((EditableProperties)lvEdit).SelectedItems[0].Tag.ToString(),
                             NewValueBytes = GetBytesFromString(key, ((EditableProperties)lvEdit).SelectedItems[0].SubItems[1].Text, ref invalidCast)
                         };
 
@@ -2611,7 +2614,7 @@ namespace LorbeLia
                     foreach (var selectedItem in lstFormats.SelectedItems)
                     {
                         // The name is recovered from the "007: name" list text.
-                        string format = selectedItem.ToString().Split(":".ToCharArray()[0])[1].Trim();
+                        string format = selectedItem.ToString().Split(":".ToCharArray(), 2)[1].Trim();
 
                         PrinterDriver.SendSequence(PrinterDriver.CreateSequence("J," + format + "," + nmQuantity.Value.ToString()), 0);
 
@@ -2722,7 +2725,7 @@ namespace LorbeLia
                         // first one.
                         foreach (var item in lstFormats.SelectedItems)
                         {
-                            string format = item.ToString().Split(":".ToCharArray()[0])[1].Trim();
+                            string format = item.ToString().Split(":".ToCharArray(), 2)[1].Trim();
 
                             PrinterDriver.DeleteFormat(format);
                         }
@@ -2933,7 +2936,7 @@ namespace LorbeLia
                 {
                     if (lstFormats.SelectedItems[i].ToString().Split(':').Length > 1)
                     {
-                        string sItem = lstFormats.SelectedItems[i].ToString().Split(':')[1].Trim();
+                        string sItem = lstFormats.SelectedItems[i].ToString().Split(":".ToCharArray(), 2)[1].Trim();
 
                         var dlg = new SaveFileDialog { FileName = sItem };
 

@@ -358,9 +358,10 @@ namespace LorbeLia.PrinterModels
 
         /// <summary>
         /// Writes the advanced settings (ribbon and transport) when advanced is true, else the
-        /// others and the clock. Density is the level 0..9 here. Negative settings are left out.
+        /// others and, unless clock is false, the clock. Density is the level 0..9 here. Negative
+        /// settings are left out.
         /// </summary>
-        public bool SavePrinterProperties(strucProperties properties, bool advanced)
+        public bool SavePrinterProperties(strucProperties properties, bool advanced, bool clock = true)
         {
             var values = new Dictionary<string, int>
             {
@@ -375,7 +376,7 @@ namespace LorbeLia.PrinterModels
             };
             var fields = values.Where(v => AdvancedKeys.Contains(v.Key) == advanced && v.Value >= 0)
                 .Select(v => v.Key + "=" + v.Value.ToString(CultureInfo.InvariantCulture)).ToList();
-            if (!advanced)
+            if (!advanced && clock)
                 fields.Add("Time=" + properties.Date.Date.Add(properties.Time.TimeOfDay).ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
             return Request(CreateSequence("PR," + string.Join(",", fields))).Length > 0;
         }
