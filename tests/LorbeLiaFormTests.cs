@@ -24,6 +24,21 @@ namespace Tests
             Priv.Modal(() => _form.Show(), replies);
         }
 
+        /// <summary>Drops the driver settings held in memory, as the end of a run of the host does.</summary>
+        private static void ForgetSettings()
+        {
+            typeof(SettingsProxy).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        }
+
+        /// <summary>Opens the dialog again in a new run of a host that keeps the printer settings.</summary>
+        private void OpenInANewRun()
+        {
+            ForgetSettings();
+            SettingsProxy.GetInst().SavePrinterSettings = true;
+            _form.Dispose();
+            Open();
+        }
+
         [Fact]
         public void StatusTabShowsThePrinterStatus()
         {
@@ -131,17 +146,23 @@ namespace Tests
                 Click("cmdSpeichern");
                 Assert.Equal(800, _standIn.Printer.Properties["MechanicalLength"]);
                 Assert.Equal("true", proxy.SaveInPrinterMemory);
+                OpenInANewRun();
+                Assert.True(C<CheckBox>("cbSaveInPrinterMemory").Checked);
 
+                SelectTab(3, "secret");
                 C<CheckBox>("cbSaveInPrinterMemory").Checked = false;
                 _standIn.Printer.Stop();
                 SelectTab(0);
                 Assert.True(C<CheckBox>("cbSaveInPrinterMemory").Checked);
+                OpenInANewRun();
+                Assert.EndsWith(" (Offline)", _form.Text);
+                Assert.True(C<CheckBox>("cbSaveInPrinterMemory").Checked);
             }
             finally
             {
-                proxy.SaveInPrinterMemory = "false";
-                proxy.SavePrinterSettings = false;
+                File.Delete(Path.Combine("/home/share/formatconverter/Config", "DriverSettings.xml"));
                 File.Delete(Path.Combine("/home/share/formatconverter/Config", _driver + ".xml"));
+                ForgetSettings();
             }
         }
 

@@ -945,6 +945,7 @@ namespace LorbeLia
         {
           SetAdvancedSettings();
           SetSystemVariables();
+          SettingsProxy.GetInst().Save(true);
         }
       }
       else

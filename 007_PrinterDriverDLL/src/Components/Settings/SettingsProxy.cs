@@ -17,7 +17,7 @@ namespace PrinterDriverDLL.Components.Settings
         public string MasterPassword { get; set; }
         public string MasterPassword2 { get; set; }
         public string SetupPassword { get; set; }
-        public string SaveInPrinterMemory { get; set; } = "false";
+        public string SaveInPrinterMemory { get; set; } = "";
         public bool SavePrinterSettingsInDoc { get; set; }
         public bool SavePrinterSettings { get; set; }
         public string Speed_InDoc { get; set; } = "";
