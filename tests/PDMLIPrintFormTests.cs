@@ -210,12 +210,14 @@ namespace Tests
             _standIn.Printer.ClockOffset = TimeSpan.FromDays(-3);
             var sent = new System.Collections.Generic.List<string>();
             _standIn.Printer.Log = sent.Add;
+            var before = _standIn.Printer.Properties.ToList();
             Open();
             SelectTab(4, "master");
             _standIn.Printer.ClockOffset = TimeSpan.FromDays(-1);
             Click("cmdSpeichern");
             Priv.Call(_form, "NWPrinterForm_KeyDown", _form, new KeyEventArgs(Keys.Return));
             Assert.DoesNotContain(sent, c => c.Contains("CLK,"));
+            Assert.Equal(before, _standIn.Printer.Properties.ToList());
             Assert.InRange(_standIn.Printer.ClockOffset.TotalDays, -1.01, -0.99);
             Click("cmdPCDate");
             Click("cmdPCTime");

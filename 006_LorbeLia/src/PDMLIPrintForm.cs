@@ -297,7 +297,7 @@ namespace LorbeLia
                 // the printer's keys.
                 Initialize_Paramters(tabControl1.SelectedTab == tabPrintFormatParameters ? SettingsProxy.GetInst().AdvancedLabelProperties_InDoc : null);
 
-                // Kept in _printerProperties and written back unchanged by SetPrinterSettings and
+                // Kept in _printerProperties as read and written back by SetPrinterSettings and
                 // SetAdvancedSettings.
                 _printerProperties = PrinterDriver.ReadPrinterProperties();
 
@@ -665,8 +665,11 @@ namespace LorbeLia
 
                 Cursor = Cursors.WaitCursor;
 
-                // The clock is left out: SetAdvancedSettings writes it, and only when changed.
-                PrinterDriver.SavePrinterProperties(_printerProperties, false, false);
+                // The clock is left out: SetAdvancedSettings writes it, and only when changed. The
+                // density is read in percent and written as the level, as LorbeLiaForm converts it.
+                NWPrinterDriver.strucProperties properties = _printerProperties;
+                properties.Density = properties.Density / 10 - 1;
+                PrinterDriver.SavePrinterProperties(properties, false, false);
 
                 Cursor = Cursors.Default;
             }
