@@ -72,6 +72,7 @@ namespace Tests
             Assert.Equal(-2, ((DefinitionDate)label.DefinitionElements[3]).AddMonths);
             Assert.Equal("VIP & \"-\" & \"Ω\" & VIP", ((DefinitionFormula)label.DefinitionElements[4]).Value);
             Assert.Equal(text, Rebuilt(label));
+            Assert.Equal("", ((DefinitionFormula)Load(E + "VFF4" + T + "02.L 0010VIXXX" + T).DefinitionElements[0]).Value);
         }
 
         [Fact]
@@ -82,6 +83,8 @@ namespace Tests
             Assert.Equal(DateCode.NumericMonth, date.Data[3].DateCode);
             Assert.Equal(12, date.Data[4].DateTable.Count);
             Assert.Equal(new[] { 1, 2, 3 }, new[] { date.AddDays, date.AddMonths, date.AddYears });
+            date.Data.Add(new DatePrintingOption { DateCode = DateCode.AM_PM_Lowercase });
+            Assert.EndsWith("c3##", date.Value);
         }
 
         [Fact]

@@ -395,8 +395,7 @@ namespace SylaRix.DefinitionElement
                     result += option.Value;
                     break;
                 case DateCode.AM_PM_Lowercase:
-                    // A null Value throws here, since parsing never sets Value for AM_PM codes.
-                    result += option.Value.ToLower();
+                    result += option.Value?.ToLower();
                     break;
                 case DateCode.WeekInternatinal:
                     break;

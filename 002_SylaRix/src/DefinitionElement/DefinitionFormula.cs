@@ -256,8 +256,8 @@ namespace SylaRix.DefinitionElement
             result = result.Replace("\"" + "{FNC3}" + "\"", "{FNC3}");
             result = result.Replace("\"" + "{FNC4}" + "\"", "{FNC4}");
 
-            // Removes the leading space. An empty Formula makes Substring(1) throw.
-            return result.Substring(1);
+            // Removes the leading space. An empty Formula gives an empty value.
+            return result.Length > 0 ? result.Substring(1) : result;
         }
 
         private BaseDefinitionElement GetElement(string item)
