@@ -63,9 +63,11 @@ namespace Tests
             var field = creator.GetDateFieldProxy(3, "Day", true, false, true);
             Assert.Equal(new object[] { 3, "Day", true, false, true, 0 }, new object[] { field.Id, field.Name, field.SupportsLeadingZero, field.HasLeadingZero, field.IsFreeText, field.Flags });
 
-            var barcode = creator.GetBarcodeProxy("B", 90, null, "EAN", 1, true, 10f, null, false, true, false, false, false, 1f, 2f, 0, 0, 3f, "123", "12", 40f);
+            var barcode = creator.GetBarcodeProxy("B", 90, null, "EAN", 5, true, 10f, null, true, true, true, true, true, 1f, 2f, 1, 2, 3f, "123", "12", 40f);
             Assert.Equal(new object[] { "B", 90, true, 10f, true, 2f, 3f, "123", "12", 40f },
                 new object[] { barcode.Name, barcode.Angle, barcode.HasReadableLine, barcode.Height, barcode.IsGhost, barcode.LineWidth, barcode.Relation, barcode.Value, barcode.ValueWithoutChecksum, barcode.Width });
+            Assert.Equal(new object[] { 5, true, true, true, true, 1f, 1, 2 },
+                new object[] { barcode.BarcodeType, barcode.IsCounter, barcode.IsGraphic, barcode.IsInverted, barcode.IsVariable, barcode.LineHeight, barcode.ReadableAlignment, barcode.ReadablePosition });
         }
 
         private class DerivedSettings : SLIcCommSettings { }

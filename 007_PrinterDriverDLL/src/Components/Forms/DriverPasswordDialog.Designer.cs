@@ -12,6 +12,7 @@ namespace PrinterDriverDLL.Components.Forms
         #region Fields
 
         private string _sPasswordType = "";
+        private string _sPasswordLabel;
 
         private bool _bPwok;
         private int _imageIndex;
@@ -57,7 +58,9 @@ namespace PrinterDriverDLL.Components.Forms
             set
             {
                 _sPasswordType = value;
-                lbPassword.Text = _sPasswordType + "-" + lbPassword.Text;
+                if (_sPasswordLabel == null)
+                    _sPasswordLabel = lbPassword.Text;
+                lbPassword.Text = _sPasswordType + "-" + _sPasswordLabel;
             }
         }
 
@@ -160,7 +163,8 @@ namespace PrinterDriverDLL.Components.Forms
 
         private void PasswordDialogFormClosing(object sender, FormClosingEventArgs e)
         {
-            DialogResult = _bPwok ? DialogResult.OK : DialogResult.Cancel;
+            if (DialogResult != DialogResult.Abort)
+                DialogResult = _bPwok ? DialogResult.OK : DialogResult.Cancel;
         }
 
         #endregion // Private Methods
