@@ -173,6 +173,8 @@ namespace Tests
             _driver.SetAuditCode(new[] { "AC", "Line 1", "Cust-A", "S" });
             Open();
             SelectTab(4, "master");
+            Click("cmdSpeichern");
+            Assert.Equal(new[] { "before", "Cust-A" }, new[] { _standIn.Printer.CommonVariables[2], _standIn.Printer.AuditCode[1] });
             SelectTab(5);
             Assert.Equal("before", C<TextBox>("txtCommonVariable2").Text);
             Assert.Equal("Cust-A", C<TextBox>("txtAuditCustomer").Text);

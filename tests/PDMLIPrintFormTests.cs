@@ -289,6 +289,8 @@ namespace Tests
             Assert.Equal(new byte[] { 0xFB }, (byte[])Priv.Call(_form, "GetBytesFromString", args));
             var uint8 = (EditableProperties.strucColumnInfo)Priv.Call(_form, "GetColumnInfo", "SERIAL_STOP");
             Assert.Equal("1", uint8.Default);
+            var int32Vector = new EditableProperties.strucColumnInfo { Type = "int32", IsVector = true };
+            Assert.Equal("1,-2", Priv.Call(_form, "GetStringFromBytes", int32Vector, new byte[] { 0, 0, 0, 1, 0xFF, 0xFF, 0xFF, 0xFE }));
         }
     }
 }

@@ -237,6 +237,7 @@ namespace LorbeLia
         if (!_nwPrinterDriver.IsConnected)
         {
           pnlParameter.Visible = true;
+          Cursor = Cursors.Default;
           return;
         }
         _printerProperties = _nwPrinterDriver.ReadPrinterProperties();

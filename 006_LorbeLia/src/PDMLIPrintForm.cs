@@ -1098,7 +1098,7 @@ namespace LorbeLia
 
                         colInfo.ComboboxValues = "On|Off";
 
-                        colInfo.Default = colInfo.Default == "0" ? "On" : "Off";
+                        colInfo.Default = colInfo.Default == "0" ? "Off" : "On";
                     }
 
                     colInfo = mm12ToMM(colInfo);
@@ -1110,8 +1110,8 @@ namespace LorbeLia
 
                     lvEdit.InputVariables.Add(colInfo);
 
-                    // The Tag keeps the original string, which ValidateInput restores when an
-                    // entry is rejected.
+                    // The Tag keeps the shown string, Off or On for an On/Off row, which
+                    // ValidateInput restores when an entry is rejected.
                     var item = new ListViewItem { Text = colInfo.Description, Tag = prop.Value };
 
                     var val = prop.Value;
@@ -1119,7 +1119,7 @@ namespace LorbeLia
                     if (colInfo.Type == "onoff")
                     {
                         val = val == "0" ? "Off" : "On";
-                        Tag = Encoding.UTF8.GetBytes(prop.Value);
+                        item.Tag = val;
                     }
 
                     var subItem = new ListViewItem.ListViewSubItem(item, val);
@@ -2135,6 +2135,14 @@ namespace LorbeLia
                     break;
 
                 case "int32":
+                    if (colInfo.IsVector)
+                    {
+                        for (int i = 0; i < (valueBytes.Length / 4); i++)
+                            valueString = valueString + "," + BitConverter.ToInt32(valueBytes.Skip(i * 4).Take(4).Reverse().ToArray(), 0);
+                        valueString = valueString.Substring(1);
+
+                        break;
+                    }
                     int v6 = BitConverter.ToInt32(valueBytes.Reverse().ToArray(), 0);
 
                     valueString = v6.ToString();
