@@ -39,6 +39,10 @@ namespace Tests
                 object loader = Activator.CreateInstance(typeof(SysRegister.Form1).Assembly.GetType("SysRegister.Info.KeyLoader"), file);
                 Assert.Equal(new[] { "H-1", "S-2", "123", "Ann" },
                     new[] { Priv.Get<string>(loader, "HWKey"), Priv.Get<string>(loader, "SWKey"), Priv.Get<string>(loader, "ProductSerial"), Priv.Get<string>(loader, "RegisteredName") });
+
+                byte[] key = Enumerable.Range(1, 24).Select(i => (byte)i).ToArray(), iv = new byte[8];
+                foreach (string text in Enumerable.Range(0, 100).Select(i => "Serial " + i))
+                    Assert.Equal(text, Encryption.TripleDESEncryption.DecryptData(Encryption.TripleDESEncryption.EncryptData(key, iv, text), key, iv));
             }
             finally
             {

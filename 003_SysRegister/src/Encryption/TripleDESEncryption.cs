@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text;
 using System.Security.Cryptography;
 using System.IO;
@@ -24,7 +25,7 @@ namespace Encryption
             msEncryptedData.Close();
             byte[] datas = msEncryptedData.ToArray();
 
-            return new UnicodeEncoding().GetString(datas);
+            return new String(Enumerable.Range(0, datas.Length / 2).Select(i => BitConverter.ToChar(datas, i * 2)).ToArray());
         }
 
         public static String EncryptData(byte[] desKey, byte[] desIV, String data)
@@ -41,13 +42,13 @@ namespace Encryption
             msEncryptedData.Close();
             byte[] datas = msEncryptedData.ToArray();
 
-            return new UnicodeEncoding().GetString(datas);
+            return new String(Enumerable.Range(0, datas.Length / 2).Select(i => BitConverter.ToChar(datas, i * 2)).ToArray());
         }
 
         public static String DecryptData(String data, byte[] desKey, byte[] desIV)
         {
             MemoryStream msEncryptedData = new MemoryStream();
-            byte[] raw = new UnicodeEncoding().GetBytes(data);
+            byte[] raw = data.SelectMany(BitConverter.GetBytes).ToArray();
 
             TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider();
             CryptoStream stream = new CryptoStream(msEncryptedData, provider.CreateDecryptor(desKey, desIV), CryptoStreamMode.Write);
