@@ -63,8 +63,10 @@ namespace Tests
             bar.addItem("Printer");
             bar.addItem("Settings");
             Assert.Equal(new[] { "    Start", "    Printer", "    Settings" }, bar.Controls.Cast<Control>().Select(c => c.Text));
+            var before = bar.Controls.Cast<Control>().ToList();
             bar.removeLastItem();
             Assert.Equal(2, bar.Controls.Count);
+            Assert.All(before, c => Assert.True(c.IsDisposed));
             int[] clicked = null;
             bar.OnSubItemClick += (index, difference) => clicked = new[] { index, difference };
             Click(bar.Controls[0]);
@@ -92,9 +94,16 @@ namespace Tests
                 }
                 Assert.Contains("first entry", read);
                 Assert.Contains("second entry", read);
+
+                LogManager.MaxFileSize = 1;
+                LogManager.PersistLog(new LogManager.LogBuffer { Item = "third entry", PrinterName = "Printer1", Element = "Menu", Signed = true });
+                read = log.GetLogEntries("Printer1", new[] { "1st-Prüf[x]", "Menu" }, true);
+                Assert.DoesNotContain("first entry", read);
+                Assert.Contains("third entry", read);
             }
             finally
             {
+                LogManager.MaxFileSize = 10485760;
                 LogManager.Terminate();
                 Thread.Sleep(300);
                 Directory.Delete(folder, true);

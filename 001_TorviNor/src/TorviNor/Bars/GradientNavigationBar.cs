@@ -91,7 +91,9 @@ namespace TorviNor.Bars
             Label lastLabel = null;
             Label currentLabel = null;
             Image last2_blue = ac.Controls.Properties.Resources.control_play_blue;
-            this.Controls.Clear();
+            // Disposing a label also removes it from the bar.
+            while (this.Controls.Count > 0)
+                this.Controls[0].Dispose();
             int index = 0;
             bool supportMode = false;
             // Support mode has to be known before the first label is built, because it changes how

@@ -50,6 +50,7 @@ namespace TorviNor.Bars
                 LinearGradientBrush lb = new LinearGradientBrush(r, c1, c2, LinearGradientMode.Horizontal);
                 lb.SetBlendTriangularShape(this.GradientPosition);
                 e.Graphics.FillRectangle(lb, r);
+                lb.Dispose();
             }
         }
     }

@@ -278,6 +278,11 @@ namespace TorviNor.Buttons
             if (disposing && (components != null))
                 components.Dispose();
             RemoveHandlers();
+            if (disposing)
+            {
+                mFadeIn.Dispose();
+                mFadeOut.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -477,7 +482,7 @@ namespace TorviNor.Buttons
 
             int topAlpha = mButtonState == State.Pressed ? 204 : 127;
             Rectangle bounds = ClientRectangle;
-            g.FillRectangle(new SolidBrush(Color.Transparent), bounds);
+            g.FillRectangle(Brushes.Transparent, bounds);
             bounds.Width--;
             bounds.Height--;
             using (GraphicsPath path = RoundRect(bounds, CornerRadius, CornerRadius, CornerRadius, CornerRadius))

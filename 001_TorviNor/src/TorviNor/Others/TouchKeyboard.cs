@@ -247,9 +247,10 @@ namespace TorviNor.Others
                 p.StartInfo.RedirectStandardInput = false;
                 p.StartInfo.RedirectStandardOutput = false;
 
-                // The process is not waited for. If xdotool cannot be started, Start throws out of
-                // this method.
+                // The process is not waited for, and its handle is released once it has started. If
+                // xdotool cannot be started, Start throws out of this method.
                 p.Start();
+                p.Dispose();
             }
             else
             {

@@ -194,7 +194,7 @@ namespace ac.Controls
                     if (!IsWorking)
                     {
                         PersistLog(_logbuffer[0]);
-                        _logbuffer.RemoveAt(0);
+                        lock (_logbuffer) _logbuffer.RemoveAt(0);
                     }
                 }
                 Thread.Sleep(100);
@@ -449,7 +449,7 @@ namespace ac.Controls
                                  Signed = bSigned
                              };
 
-            _logbuffer.Add(buffer);
+            lock (_logbuffer) _logbuffer.Add(buffer);
             return true;
         }
 
@@ -522,7 +522,8 @@ namespace ac.Controls
                         sb.AppendLine(buffer.Item);
 
                         // A file whose signature fails is moved aside so a fresh signed file is
-                        // started, rather than re-signing content that failed verification.
+                        // started, rather than re-signing content that failed verification. If it
+                        // cannot be moved, the entry is dropped.
                         if (File.Exists(sLogPath) && !XMLSign.VerifyXML(sLogPath))
                         {
                             // Move file to invalid folder
@@ -540,7 +541,10 @@ namespace ac.Controls
                                 File.SetAttributes(sMoveDestination, FileAttributes.ReadOnly | FileAttributes.Archive);
                             }
                             catch (Exception exception)
-                            {                                
+                            {
+                                Logger.Log(exception, "", "PersistLog");
+                                IsWorking = false;
+                                return false;
                             }
                         }
 
@@ -602,15 +606,15 @@ namespace ac.Controls
                                 {
                                     XmlNode printerElement = xmlNodeList.Item(0);
 
-                                    // The size is measured before this write. Over the limit, the
-                                    // root's first 10 children are removed, which are the oldest
+                                    // The size is measured before this write. Over the limit, up to
+                                    // the root's first 10 children are removed, which are the oldest
                                     // entries because new ones are appended at the end.
                                     if (MaxFileSize > 0 && new FileInfo(sLogPath).Length > MaxFileSize)
                                     {
                                         for (int i = 0; i < 10; i++)
                                         {
                                             XmlNode firstChild = xmlNodeList.Item(0);
-                                            if (firstChild != null)
+                                            if (firstChild != null && firstChild.FirstChild != null)
                                                 firstChild.RemoveChild(firstChild.FirstChild);
                                         }
                                     }
