@@ -18,7 +18,7 @@ namespace SylaRix.DefinitionElement
             ParseProperties();
         }
 
-        #region down properties
+        #region properties
 
         public Code128_EncodingType EncodingType { get; set; }
         public int Height { get; set; }
@@ -53,14 +53,14 @@ namespace SylaRix.DefinitionElement
         /// </summary>
         public override byte[] AssembleString()
         {
-            var ms = new StringBuilder();
-            ms.Append(Height.ToString("00000"));
-            ms.Append(Width_NarrowBar.ToString("00"));
-            ms.Append((int) HumanReadable);
-            if (GS1) ms.Append("1");
-            else ms.Append("0");
-            ms.Append(((int) EncodingType).ToString("00"));
-            BarcodeContent = ms.ToString();
+            var sb = new StringBuilder();
+            sb.Append(Height.ToString("00000"));
+            sb.Append(Width_NarrowBar.ToString("00"));
+            sb.Append((int) HumanReadable);
+            if (GS1) sb.Append("1");
+            else sb.Append("0");
+            sb.Append(((int) EncodingType).ToString("00"));
+            BarcodeContent = sb.ToString();
 
             byte[] b = Encoding.GetEncoding(1252).GetBytes(BarcodeContent);
             ElementBytes = b;

@@ -22,7 +22,7 @@ namespace SylaRix.DefinitionElement
         }
 
 
-        #region down properties
+        #region properties
 
         public int Height { get; set; }
         public int Width_NarrowBar { get; set; }
@@ -55,16 +55,16 @@ namespace SylaRix.DefinitionElement
 
         public override byte[] AssembleString()
         {
-            var ms = new StringBuilder();
-            ms.Append(Height.ToString("00000"));
-            ms.Append(Width_NarrowBar.ToString("00"));
-            ms.Append(Width_Wide.ToString("00"));
+            var sb = new StringBuilder();
+            sb.Append(Height.ToString("00000"));
+            sb.Append(Width_NarrowBar.ToString("00"));
+            sb.Append(Width_Wide.ToString("00"));
             // Not padded, so the readable mode must be a single digit to keep the checksum flag at
             // offset 10.
-            ms.Append((int) HumanReadable);
-            if (Checksum) ms.Append("1");
-            else ms.Append("0");
-            BarcodeContent = ms.ToString();
+            sb.Append((int) HumanReadable);
+            if (Checksum) sb.Append("1");
+            else sb.Append("0");
+            BarcodeContent = sb.ToString();
 
             byte[] b = Encoding.GetEncoding(1252).GetBytes(BarcodeContent);
             ElementBytes = b;

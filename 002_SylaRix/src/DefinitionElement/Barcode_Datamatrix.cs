@@ -24,17 +24,13 @@ namespace SylaRix.DefinitionElement
         }
 
 
-        #region down properties
+        #region properties
 
         public int ModulSize { get; set; }
         public int Columns { get; set; }
         public int Rows { get; set; }
         public Datamatrix_CharacterSet CharacterSet { get; set; }
         public bool GS1 { get; set; }
-
-        #endregion
-
-        #region up properties
 
         #endregion
 
@@ -66,17 +62,17 @@ namespace SylaRix.DefinitionElement
         /// </summary>
         public override byte[] AssembleString()
         {
-            var ms = new StringBuilder();
-            ms.Append(ModulSize.ToString("00"));
-            ms.Append(Columns.ToString("000"));
-            ms.Append(Rows.ToString("000"));
-            ms.Append(ErrorCorrection.ToString("000"));
+            var sb = new StringBuilder();
+            sb.Append(ModulSize.ToString("00"));
+            sb.Append(Columns.ToString("000"));
+            sb.Append(Rows.ToString("000"));
+            sb.Append(ErrorCorrection.ToString("000"));
             // Not padded, so the character set must be 0 to 9 to keep the record 13 characters
             // long.
-            ms.Append((int) CharacterSet);
-            if (GS1) ms.Append("1");
-            else ms.Append("0");
-            BarcodeContent = ms.ToString();
+            sb.Append((int) CharacterSet);
+            if (GS1) sb.Append("1");
+            else sb.Append("0");
+            BarcodeContent = sb.ToString();
 
             byte[] b = Encoding.GetEncoding(1252).GetBytes(BarcodeContent);
             ElementBytes = b;

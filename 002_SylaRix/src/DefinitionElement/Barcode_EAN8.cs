@@ -22,7 +22,7 @@ namespace SylaRix.DefinitionElement
             ParseProperties();
         }
 
-        #region down properties
+        #region properties
 
         public int Height { get; set; }
         public int Width_NarrowBar { get; set; }
@@ -55,13 +55,13 @@ namespace SylaRix.DefinitionElement
         /// </summary>
         public override byte[] AssembleString()
         {
-            var ms = new StringBuilder();
-            ms.Append(Height.ToString("00000"));
-            ms.Append(Width_NarrowBar.ToString("00"));
-            ms.Append((int) HumanReadable);
-            if (GS1) ms.Append("1");
-            else ms.Append("0");
-            BarcodeContent = ms.ToString();
+            var sb = new StringBuilder();
+            sb.Append(Height.ToString("00000"));
+            sb.Append(Width_NarrowBar.ToString("00"));
+            sb.Append((int) HumanReadable);
+            if (GS1) sb.Append("1");
+            else sb.Append("0");
+            BarcodeContent = sb.ToString();
 
             byte[] b = Encoding.GetEncoding(1252).GetBytes(BarcodeContent);
             ElementBytes = b;

@@ -56,15 +56,15 @@ namespace SylaRix.DefinitionElement
 
         public override byte[] AssembleString()
         {
-            var ms = new StringBuilder();
+            var sb = new StringBuilder();
             // Each field is zero-padded to a fixed width. A value that needs more digits makes the
             // record longer and moves every later field.
-            ms.Append(((int) Symbology).ToString("0000"));
-            ms.Append(Height.ToString("000"));
-            ms.Append(Columns.ToString("000"));
-            ms.Append(Rows.ToString("000"));
-            ms.Append(Level);
-            BarcodeContent = ms.ToString();
+            sb.Append(((int) Symbology).ToString("0000"));
+            sb.Append(Height.ToString("000"));
+            sb.Append(Columns.ToString("000"));
+            sb.Append(Rows.ToString("000"));
+            sb.Append(Level);
+            BarcodeContent = sb.ToString();
 
             byte[] b = Encoding.GetEncoding(1252).GetBytes(BarcodeContent);
             ElementBytes = b;

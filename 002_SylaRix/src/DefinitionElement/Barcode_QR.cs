@@ -26,7 +26,7 @@ namespace SylaRix.DefinitionElement
         }
 
 
-        #region down properties
+        #region properties
 
         public QR_Size Size { get; set; }
         public int ModulSize { get; set; }
@@ -35,10 +35,6 @@ namespace SylaRix.DefinitionElement
         public ECC ECC { get; set; }
         public InputMode InputMode { get; set; }
         public bool GS1 { get; set; }
-
-        #endregion
-
-        #region up properties
 
         #endregion
 
@@ -69,15 +65,15 @@ namespace SylaRix.DefinitionElement
         /// </summary>
         public override byte[] AssembleString()
         {
-            var ms = new StringBuilder();
-            ms.Append(((int) Size).ToString("00"));
-            ms.Append(ModulSize.ToString("00"));
-            ms.Append(MinSize.ToString("00000"));
-            ms.Append(((int) ECC).ToString("0"));
-            ms.Append(((int) InputMode).ToString("0"));
-            if (GS1) ms.Append("1");
-            else ms.Append("0");
-            BarcodeContent = ms.ToString();
+            var sb = new StringBuilder();
+            sb.Append(((int) Size).ToString("00"));
+            sb.Append(ModulSize.ToString("00"));
+            sb.Append(MinSize.ToString("00000"));
+            sb.Append(((int) ECC).ToString("0"));
+            sb.Append(((int) InputMode).ToString("0"));
+            if (GS1) sb.Append("1");
+            else sb.Append("0");
+            BarcodeContent = sb.ToString();
 
             byte[] b = Encoding.GetEncoding(1252).GetBytes(BarcodeContent);
             ElementBytes = b;

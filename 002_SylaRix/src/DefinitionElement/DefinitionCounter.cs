@@ -9,10 +9,6 @@ namespace SylaRix.DefinitionElement
     /// </summary>
     public sealed class DefinitionCounter : BaseVariableDefinitionElement<int>
     {
-        #region up properties
-
-        #endregion
-
         public string Base { get; set; } = "0123456789";
         public char PadChar { get; set; } = ' ';
         public Padding Padding { get; set; } = Padding.AssertMinLength;
@@ -70,23 +66,23 @@ namespace SylaRix.DefinitionElement
 
         public override byte[] AssembleString()
         {
-            var ms = new StringBuilder();
+            var sb = new StringBuilder();
             // The type is written as the first letter of the enum name, so the names must keep
             // starting with S, T or R to read back. Each number stays nine characters wide, a
             // negative one with its sign inside: -5 becomes "-00000005".
-            ms.Append(Label.cESC + ElementCode.ToString()).Append(ElementName).Append(Label.cTAB)
+            sb.Append(Label.cESC + ElementCode.ToString()).Append(ElementName).Append(Label.cTAB)
                 .Append(SequentialInformation.ToString().Substring(0, 1))
                 .Append(Start.ToString("000000000;-00000000")).Append(Stop.ToString("000000000;-00000000"))
                 .Append(Step.ToString("000000000;-00000000")).Append(Duration.ToString("000000000;-00000000"))
                 .Append(ResetTo.ToString("000000000;-00000000"))
                 .Append(Base + Label.cTAB);
-            if (Padding == Padding.PadToMinLengthOnLeftSideOfContent) ms.Append("L");
-            else if (Padding == Padding.PadToMinLengthOnRightSideOfContent) ms.Append("R");
-            else ms.Append("0");
-            ms.Append(PadChar).Append(PadLength.ToString("0000")).Append(Functions.Unicode(Prefix))
+            if (Padding == Padding.PadToMinLengthOnLeftSideOfContent) sb.Append("L");
+            else if (Padding == Padding.PadToMinLengthOnRightSideOfContent) sb.Append("R");
+            else sb.Append("0");
+            sb.Append(PadChar).Append(PadLength.ToString("0000")).Append(Functions.Unicode(Prefix))
                 .Append(Label.cTAB).Append(Functions.Unicode(Suffix)).Append(Label.cTAB);
 
-            byte[] b = Encoding.GetEncoding(1252).GetBytes(ms.ToString());
+            byte[] b = Encoding.GetEncoding(1252).GetBytes(sb.ToString());
 
             ElementBytes = b;
             return b;

@@ -124,13 +124,7 @@ namespace SylaRix.DefinitionElement
             if (!string.IsNullOrEmpty(VariableFieldName) && VariableField != null)
                 stringBuilder.Append(VariableField.ElementCode.ToString() + VariableField.ElementName).Append(Label.cTAB).Append((int)Advance);
 
-            string tempStr = stringBuilder.ToString();
-
-            byte[] bytes = Encoding.GetEncoding(1252).GetBytes(tempStr);
-
-            // Reading ElementString here is only a side effect, so that ElementString is updated
-            // before ElementBytes is set.
-            string field = new StringBuilder().Append(ElementString).ToString(); // property - needed to set ElementString correctly
+            byte[] bytes = Encoding.GetEncoding(1252).GetBytes(stringBuilder.ToString());
             ElementBytes = bytes;
             return bytes;
         }
@@ -163,20 +157,14 @@ namespace SylaRix.DefinitionElement
         {
             var list = new List<DatePrintingOption>();
 
-            for (int i = 0; i < printingOptions.ToCharArray().Length;)
+            for (int i = 0; i < printingOptions.Length;)
             {
                 try
                 {
                     var option = new DatePrintingOption();
 
-                    var c = printingOptions.Substring(i, 2);
-
-                    // The code number is turned into a DateCode through char. Codes above 99, such
-                    // as 590, can never be read from two digits.
-                    var j = (System.UInt16)(System.Convert.ToInt16(c));
-
-                    var ch = (char)j;
-                    option.DateCode = (DateCode)ch;
+                    // Codes above 99, such as 590, can never be read from two digits.
+                    option.DateCode = (DateCode)(ushort)Convert.ToInt16(printingOptions.Substring(i, 2));
 
                     switch (option.DateCode)
                     {

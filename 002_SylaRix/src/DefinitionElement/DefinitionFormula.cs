@@ -126,12 +126,7 @@ namespace SylaRix.DefinitionElement
 
             //add byte padding
             stringBuilder.Append(PadChar).Append(PadLength.ToString("0000")).Append(VariableContent).Append(Label.cTAB);
-            string tempStr = stringBuilder.ToString();
-            // Reading ElementString is done only for its side effect, so that ElementString is in
-            // step with the new content.
-            string field = ElementString; // property - needed to set ElementString correctly
-
-            byte[] bytes = Encoding.GetEncoding(1252).GetBytes(tempStr);
+            byte[] bytes = Encoding.GetEncoding(1252).GetBytes(stringBuilder.ToString());
             ElementBytes = bytes;
             return bytes;
         }
@@ -159,7 +154,7 @@ namespace SylaRix.DefinitionElement
                 // A leading operator, as AssembleString writes it, becomes a separate char entry.
                 if (content.Length > 0 && IsOperator(content.Substring(0, 1)))
                 {
-                    Formula.Add((object)content[0]);
+                    Formula.Add(content[0]);
                     content = content.Substring(1);
                 }
 
@@ -167,7 +162,7 @@ namespace SylaRix.DefinitionElement
                 // like an element code.
                 if (content.StartsWith("F"))
                 {
-                    Formula.Add((object)content.Substring(1));
+                    Formula.Add(content.Substring(1));
                     continue;
                 }
 
@@ -180,10 +175,10 @@ namespace SylaRix.DefinitionElement
                     case ElementCodeTypes.VX:
                         var definition = GetElement(content);
                         if (definition != null)
-                            Formula.Add((object)definition);
+                            Formula.Add(definition);
                         break;
                     default:
-                        Formula.Add((object)content);
+                        Formula.Add(content);
                         break;
                 }
             }
@@ -199,10 +194,10 @@ namespace SylaRix.DefinitionElement
             string result = "";
             foreach (var item in Formula)
             {
-                DefinitionVariable varible = item as DefinitionVariable;
-                if (varible != null)
+                DefinitionVariable variable = item as DefinitionVariable;
+                if (variable != null)
                 {
-                    result += " " + varible.ElementName;
+                    result += " " + variable.ElementName;
                     continue;
                 }
 

@@ -51,21 +51,19 @@ namespace SylaRix.DefinitionElement
 
         public override byte[] AssembleString()
         {
-            var ms = new StringBuilder();
-            ms.Append(Label.cESC + ElementCode.ToString()).Append(ElementName)
+            var sb = new StringBuilder();
+            sb.Append(Label.cESC + ElementCode.ToString()).Append(ElementName)
                 .Append(Label.cTAB).Append(Functions.Unicode(VariableContent))
                 .Append(Label.cTAB);
-            if (Padding == Padding.PadToMinLengthOnLeftSideOfContent) ms.Append("L");
-            else if (Padding == Padding.PadToMinLengthOnRightSideOfContent) ms.Append("R");
-            else ms.Append("0");
+            if (Padding == Padding.PadToMinLengthOnLeftSideOfContent) sb.Append("L");
+            else if (Padding == Padding.PadToMinLengthOnRightSideOfContent) sb.Append("R");
+            else sb.Append("0");
             // With the defaults this writes "0 00000025" before the prefix: padding flag, pad
             // char, then min and max as four digits each.
-            ms.Append(PadChar).Append(MinLength.ToString("0000")).Append(MaxLength.ToString("0000"))
+            sb.Append(PadChar).Append(MinLength.ToString("0000")).Append(MaxLength.ToString("0000"))
                 .Append(Functions.Unicode(Prefix)).Append(Label.cTAB)
                 .Append(Functions.Unicode(Suffix)).Append(Label.cTAB);
-            string l = ms.ToString();
-
-            byte[] b = Encoding.GetEncoding(1252).GetBytes(l);
+            byte[] b = Encoding.GetEncoding(1252).GetBytes(sb.ToString());
             ElementBytes = b;
             return b;
         }

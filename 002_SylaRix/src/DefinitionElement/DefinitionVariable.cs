@@ -5,7 +5,7 @@ namespace SylaRix.DefinitionElement
 {
     public sealed class DefinitionVariable : BaseVariableDefinitionElement<string>
     {
-        #region up properties
+        #region properties
 
         public string defaultValue;
         public char PadChar { get; set; } = ' ';
@@ -84,23 +84,21 @@ namespace SylaRix.DefinitionElement
 
         public override byte[] AssembleString()
         {
-            var ms = new StringBuilder();
+            var sb = new StringBuilder();
             // Field order must match ParseProperties: name, content, title, padding block, suffix,
             // each ended by a tab. The title is written without Unicode conversion, just as it is
             // read.
-            ms.Append(Label.cESC + ElementCode.ToString()).Append(ElementName)
+            sb.Append(Label.cESC + ElementCode.ToString()).Append(ElementName)
                 .Append(Label.cTAB).Append(Functions.Unicode(VariableContent))
                 .Append(Label.cTAB).Append(Title)
                 .Append(Label.cTAB);
-            if (Padding == Padding.PadToMinLengthOnLeftSideOfContent) ms.Append("L");
-            else if (Padding == Padding.PadToMinLengthOnRightSideOfContent) ms.Append("R");
-            else ms.Append("0");
-            ms.Append(PadChar).Append(MinLength.ToString("0000")).Append(MaxLength.ToString("0000"))
+            if (Padding == Padding.PadToMinLengthOnLeftSideOfContent) sb.Append("L");
+            else if (Padding == Padding.PadToMinLengthOnRightSideOfContent) sb.Append("R");
+            else sb.Append("0");
+            sb.Append(PadChar).Append(MinLength.ToString("0000")).Append(MaxLength.ToString("0000"))
                 .Append(Functions.Unicode(Prefix)).Append(Label.cTAB)
                 .Append(Functions.Unicode(Suffix)).Append(Label.cTAB);
-            string l = ms.ToString();
-
-            byte[] b = Encoding.GetEncoding(1252).GetBytes(l);
+            byte[] b = Encoding.GetEncoding(1252).GetBytes(sb.ToString());
             ElementBytes = b;
             return b;
         }
