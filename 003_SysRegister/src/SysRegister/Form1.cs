@@ -200,7 +200,7 @@ namespace SysRegister
             cmdRegister.Enabled = IsEnabled;
         }
 
-        private void button3_Click(object sender, System.EventArgs e)
+        private void cmdPaste_Click(object sender, System.EventArgs e)
         {
             if (Clipboard.ContainsText(TextDataFormat.Text))
             {
@@ -428,7 +428,7 @@ namespace SysRegister
         {
             // Name, hardware ID and serial each need at least two characters, and at least one
             // seat must be chosen.
-            bool checkfields = (txtName.Text.Length > 1) && (txtHardware.Text.Length > 1) && (numCals.Value > 0) && (txtSerial.Text.Length > 1); ;
+            bool checkfields = (txtName.Text.Length > 1) && (txtHardware.Text.Length > 1) && (numCals.Value > 0) && (txtSerial.Text.Length > 1);
 
             if (!checkfields)
             {
@@ -464,7 +464,6 @@ namespace SysRegister
             {
                 using (var openDlg = new System.Windows.Forms.OpenFileDialog())
                 {
-                    var files = new Dictionary<string, FileInfo>();
                     openDlg.Filter = "License File|*.lic";
                     openDlg.Multiselect = false;
                     openDlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
@@ -473,7 +472,6 @@ namespace SysRegister
                         FileInfo fi = new FileInfo(openDlg.FileName);
                         if (File.Exists(fi.FullName))
                         {
-                            var fullNAme = fi.FullName;
                             // The dialog filter does not stop a typed name with another extension,
                             // so only ".lic" files, compared case-insensitively, are loaded.
                             if (fi.Extension.ToLower(CultureInfo.InvariantCulture).EndsWith(".lic"))
@@ -669,7 +667,7 @@ namespace SysRegister
             resources.ApplyResources(this.cmdPaste, "cmdPaste");
             this.cmdPaste.Name = "cmdPaste";
             this.cmdPaste.UseVisualStyleBackColor = true;
-            this.cmdPaste.Click += new System.EventHandler(this.button3_Click);
+            this.cmdPaste.Click += new System.EventHandler(this.cmdPaste_Click);
             // 
             // groupBox2
             // 
