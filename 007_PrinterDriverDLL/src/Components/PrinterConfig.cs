@@ -282,8 +282,7 @@ namespace PrinterDriverDLL.Components
                 // Every type named in the stream must pass AllowedTypesBinder, or deserialization
                 // throws SerializationException.
                 bf.Binder = new AllowedTypesBinder();
-                var obj = bf.Deserialize(ms);
-                return obj;
+                return bf.Deserialize(ms);
             }
         }
 
@@ -300,8 +299,7 @@ namespace PrinterDriverDLL.Components
                 // ToArray returns the whole buffer whatever the stream position is.
                 bf.Serialize(ms, obj);
                 ms.Seek(0, SeekOrigin.Begin);
-                var seriz = Convert.ToBase64String(ms.ToArray());
-                return seriz;
+                return Convert.ToBase64String(ms.ToArray());
             }
         }
         #endregion
