@@ -114,7 +114,7 @@ namespace TorviNor.Bars
                     currentLabel.ForeColor = this.ForeColor;
                     currentLabel.Cursor = Cursors.Hand;
                     currentLabel.BackColor = Color.Transparent;
-                    currentLabel.Click += new EventHandler(tempLabel_Click);
+                    currentLabel.Click += new EventHandler(stepLabel_Click);
                     // Each label starts where the previous one ends. Width is read before the icon
                     // padding is added, so these positions get corrected again in the overflow
                     // pass below.
@@ -132,12 +132,12 @@ namespace TorviNor.Bars
                     {
                         if (supportMode)
                         {
-                            currentLabel.Image = (Image)ac.Controls.Properties.Resources.teamviewer;
+                            currentLabel.Image = ac.Controls.Properties.Resources.teamviewer;
                             currentLabel.Text = "    Support";
                         }
                         else
                         {
-                            currentLabel.Image = (Image)ac.Controls.Properties.Resources.house;
+                            currentLabel.Image = ac.Controls.Properties.Resources.house;
                             currentLabel.Text = "    " + currentLabel.Text;
                         }
                         currentLabel.ImageAlign = ContentAlignment.MiddleLeft;
@@ -174,7 +174,7 @@ namespace TorviNor.Bars
         #endregion
 
     #region events
-        void tempLabel_Click(object sender, EventArgs e)
+        void stepLabel_Click(object sender, EventArgs e)
         {
             // This works because the child index matches the order of the steps, which holds only
             // while the bar contains nothing but these labels.

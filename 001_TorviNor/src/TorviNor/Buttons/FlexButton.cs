@@ -370,23 +370,23 @@ namespace TorviNor.Buttons
         /// </summary>
         private StringFormat StringFormatAlignment(ContentAlignment textalign)
         {
-            StringFormat str = new StringFormat();
+            StringFormat format = new StringFormat();
             switch (textalign)
             {
                 case ContentAlignment.TopLeft:
                 case ContentAlignment.TopCenter:
                 case ContentAlignment.TopRight:
-                    str.LineAlignment = StringAlignment.Near;
+                    format.LineAlignment = StringAlignment.Near;
                     break;
                 case ContentAlignment.MiddleLeft:
                 case ContentAlignment.MiddleCenter:
                 case ContentAlignment.MiddleRight:
-                    str.LineAlignment = StringAlignment.Center;
+                    format.LineAlignment = StringAlignment.Center;
                     break;
                 case ContentAlignment.BottomLeft:
                 case ContentAlignment.BottomCenter:
                 case ContentAlignment.BottomRight:
-                    str.LineAlignment = StringAlignment.Far;
+                    format.LineAlignment = StringAlignment.Far;
                     break;
             }
             switch (textalign)
@@ -394,20 +394,20 @@ namespace TorviNor.Buttons
                 case ContentAlignment.TopLeft:
                 case ContentAlignment.MiddleLeft:
                 case ContentAlignment.BottomLeft:
-                    str.Alignment = StringAlignment.Near;
+                    format.Alignment = StringAlignment.Near;
                     break;
                 case ContentAlignment.TopCenter:
                 case ContentAlignment.MiddleCenter:
                 case ContentAlignment.BottomCenter:
-                    str.Alignment = StringAlignment.Center;
+                    format.Alignment = StringAlignment.Center;
                     break;
                 case ContentAlignment.TopRight:
                 case ContentAlignment.MiddleRight:
                 case ContentAlignment.BottomRight:
-                    str.Alignment = StringAlignment.Far;
+                    format.Alignment = StringAlignment.Far;
                     break;
             }
-            return str;
+            return format;
         }
 
         private void DrawOuterStroke(Graphics g)

@@ -574,13 +574,11 @@ namespace TorviNor.Others
             List<string> returnValue = new List<string>();
             for (int c = from; c < to + 1; c++)
             {
-                var enc = new[] {(byte) 128};
-                var single = (byte) c;
-                enc[0] = single;
-                string s1 = Encoding.GetEncoding(codepage).GetString(enc);
+                var enc = new[] {(byte) c};
+                string character = Encoding.GetEncoding(codepage).GetString(enc);
                 // "^" is never offered because SendKeys reads it as Ctrl and no caller braces it.
-                if (s1 != "^")
-                    returnValue.Add(s1);
+                if (character != "^")
+                    returnValue.Add(character);
             }
             return returnValue.ToArray();
         }

@@ -13,17 +13,17 @@ namespace ac.Controls
         public bool ClickThrough { get; set; }
 
         /// <summary>
-        /// 0x21 is WM_MOUSEACTIVATE. The base runs first; then MA_ACTIVATEANDEAT (2) is changed to
-        /// MA_ACTIVATE (1).
+        /// The base runs first; then a WM_MOUSEACTIVATE answer of MA_ACTIVATEANDEAT is changed to
+        /// MA_ACTIVATE.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
-            if (ClickThrough && m.Msg == 0x21 && m.Result == (IntPtr) 2)
+            if (ClickThrough && m.Msg == NativeConstants.WM_MOUSEACTIVATE && m.Result == (IntPtr) NativeConstants.MA_ACTIVATEANDEAT)
             {
                 // Window was activated and the click eaten,
                 // activate it and let the click pass through instead
-                m.Result = (IntPtr) 1;
+                m.Result = (IntPtr) NativeConstants.MA_ACTIVATE;
             }
         }
     }

@@ -115,8 +115,6 @@ namespace tallenex.Controls
 			string path = "";
 			try
 			{
-				string str;
-				char directorySeparatorChar;
 				// Same caching rule as ApplicationDataPath, through DataPath; the returned path
 				// stays "" only if an exception is thrown before it is set.
 				if (string.IsNullOrEmpty(Filesystem.DataPath))
@@ -124,17 +122,7 @@ namespace tallenex.Controls
 					path = Application.StartupPath;
 					if (Filesystem.IsWinVistaOrHigher())
 					{
-						string[] strArrays = new string[5];
-						strArrays[0] = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-						int num = 1;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						strArrays[num] = directorySeparatorChar.ToString();
-						strArrays[2] = "Quavedex Coding";
-						int num1 = 3;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						strArrays[num1] = directorySeparatorChar.ToString();
-						strArrays[4] = "aControl";
-						path = string.Concat(strArrays);
+						path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "Quavedex Coding" + Path.DirectorySeparatorChar + "aControl";
 					}
 					Filesystem.DataPath = path;
 				}
@@ -149,133 +137,65 @@ namespace tallenex.Controls
 					Directory.CreateDirectory(path);
 					Filesystem.Migrate(Application.StartupPath, path);
 				}
-				string str1 = path;
-				directorySeparatorChar = Path.DirectorySeparatorChar;
-				string str2 = string.Concat(str1, directorySeparatorChar.ToString(), "Resource.json");
-				if (!File.Exists(str2))
+				string resourceFile = path + Path.DirectorySeparatorChar + "Resource.json";
+				if (!File.Exists(resourceFile))
 				{
-					string startupPath = Application.StartupPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					if (File.Exists(string.Concat(startupPath, directorySeparatorChar.ToString(), "Resource.json")))
+					if (File.Exists(Application.StartupPath + Path.DirectorySeparatorChar + "Resource.json"))
 					{
-						string str3 = Application.StartupPath;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						File.Copy(string.Concat(str3, directorySeparatorChar.ToString(), "Resource.json"), str2);
+						File.Copy(Application.StartupPath + Path.DirectorySeparatorChar + "Resource.json", resourceFile);
 					}
 				}
-				if (File.Exists(str2))
+				if (File.Exists(resourceFile))
 				{
 					// Assume the file is empty until a read proves otherwise; a read that throws
 					// is treated the same as an empty file, so the ".init" copy restores it in
 					// both cases.
-					bool flag = true;
+					bool isEmpty = true;
 					try
 					{
-						if ((File.ReadAllText(str2) ?? "").Length > 0)
+						if ((File.ReadAllText(resourceFile) ?? "").Length > 0)
 						{
-							flag = false;
+							isEmpty = false;
 						}
 					}
 					catch (Exception)
 					{
 					}
-					if (flag)
+					if (isEmpty)
 					{
 						// Overwrites the empty or unreadable Resource.json with its ".init"
 						// sibling from the same folder; if that sibling is missing, the exception
 						// falls to the outer catch and the later steps are skipped.
-						File.Copy(str2 + ".init", str2, true);
+						File.Copy(resourceFile + ".init", resourceFile, true);
 					}
 				}
-				string str4 = path;
-				directorySeparatorChar = Path.DirectorySeparatorChar;
-				if (!File.Exists(string.Concat(str4, directorySeparatorChar.ToString(), "PrinterGroups.bin")))
+				if (!File.Exists(path + Path.DirectorySeparatorChar + "PrinterGroups.bin"))
 				{
-					string str5 = Application.StartupPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					if (File.Exists(string.Concat(str5, directorySeparatorChar.ToString(), "PrinterGroups.bin")))
+					if (File.Exists(Application.StartupPath + Path.DirectorySeparatorChar + "PrinterGroups.bin"))
 					{
-						string str6 = Application.StartupPath;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						string str7 = string.Concat(str6, directorySeparatorChar.ToString(), "PrinterGroups.bin");
-						string str8 = path;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						File.Copy(str7, string.Concat(str8, directorySeparatorChar.ToString(), "PrinterGroups.bin"));
+						File.Copy(Application.StartupPath + Path.DirectorySeparatorChar + "PrinterGroups.bin", path + Path.DirectorySeparatorChar + "PrinterGroups.bin");
 					}
 				}
-				string[] strArrays1 = new string[5];
-				strArrays1[0] = path;
-				int num2 = 1;
-				directorySeparatorChar = Path.DirectorySeparatorChar;
-				strArrays1[num2] = directorySeparatorChar.ToString();
-				strArrays1[2] = "Config";
-				int num3 = 3;
-				directorySeparatorChar = Path.DirectorySeparatorChar;
-				strArrays1[num3] = directorySeparatorChar.ToString();
-				strArrays1[4] = "acontrol.xml";
 				// The install folder keeps this file under XMLConfig, while the data folder uses
 				// Config; the copy maps one to the other.
-				if (!File.Exists(string.Concat(strArrays1)))
+				if (!File.Exists(path + Path.DirectorySeparatorChar + "Config" + Path.DirectorySeparatorChar + "acontrol.xml"))
 				{
-					string[] startupPath1 = new string[5];
-					startupPath1[0] = Application.StartupPath;
-					int num4 = 1;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					startupPath1[num4] = directorySeparatorChar.ToString();
-					startupPath1[2] = "XMLConfig";
-					int num5 = 3;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					startupPath1[num5] = directorySeparatorChar.ToString();
-					startupPath1[4] = "acontrol.xml";
-					if (File.Exists(string.Concat(startupPath1)))
+					if (File.Exists(Application.StartupPath + Path.DirectorySeparatorChar + "XMLConfig" + Path.DirectorySeparatorChar + "acontrol.xml"))
 					{
-						string str9 = path;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						string str10 = directorySeparatorChar.ToString();
-						string str11 = "Config";
-						directorySeparatorChar = Path.DirectorySeparatorChar;
 						// Config may already exist from migration; it is created only when missing
 						// so the copy below has a target.
-						if (!Directory.Exists(string.Concat(str9, str10, str11, directorySeparatorChar.ToString())))
+						if (!Directory.Exists(path + Path.DirectorySeparatorChar + "Config" + Path.DirectorySeparatorChar))
 						{
-							string str12 = path;
-							directorySeparatorChar = Path.DirectorySeparatorChar;
-							string str13 = directorySeparatorChar.ToString();
-							string str14 = "Config";
-							directorySeparatorChar = Path.DirectorySeparatorChar;
-							Directory.CreateDirectory(string.Concat(str12, str13, str14, directorySeparatorChar.ToString()));
+							Directory.CreateDirectory(path + Path.DirectorySeparatorChar + "Config" + Path.DirectorySeparatorChar);
 						}
-						string[] startupPath2 = new string[5];
-						startupPath2[0] = Application.StartupPath;
-						int num6 = 1;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						startupPath2[num6] = directorySeparatorChar.ToString();
-						startupPath2[2] = "XMLConfig";
-						int num7 = 3;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						startupPath2[num7] = directorySeparatorChar.ToString();
-						startupPath2[4] = "acontrol.xml";
-						string str15 = string.Concat(startupPath2);
-						string[] strArrays2 = new string[5];
-						strArrays2[0] = path;
-						int num8 = 1;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						strArrays2[num8] = directorySeparatorChar.ToString();
-						strArrays2[2] = "Config";
-						int num9 = 3;
-						directorySeparatorChar = Path.DirectorySeparatorChar;
-						strArrays2[num9] = directorySeparatorChar.ToString();
-						strArrays2[4] = "acontrol.xml";
-						File.Copy(str15, string.Concat(strArrays2));
+						File.Copy(Application.StartupPath + Path.DirectorySeparatorChar + "XMLConfig" + Path.DirectorySeparatorChar + "acontrol.xml", path + Path.DirectorySeparatorChar + "Config" + Path.DirectorySeparatorChar + "acontrol.xml");
 					}
 				}
 				// Installation.path is written once per process and then on every start, so it
 				// always names the install folder of the latest run.
 				if (!Filesystem.IsInitialized)
 				{
-					string str16 = path;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					File.WriteAllText(string.Concat(str16, directorySeparatorChar.ToString(), "Installation.path"), Application.StartupPath);
+					File.WriteAllText(path + Path.DirectorySeparatorChar + "Installation.path", Application.StartupPath);
 					Filesystem.IsInitialized = true;
 				}
 			}
@@ -309,10 +229,7 @@ namespace tallenex.Controls
 			{
 				try
 				{
-					string fullName = directory.FullName;
-					string str = destDir;
-					char directorySeparatorChar = Path.DirectorySeparatorChar;
-					Filesystem.CopyDirectory(fullName, string.Concat(str, directorySeparatorChar.ToString(), directory.Name));
+					Filesystem.CopyDirectory(directory.FullName, destDir + Path.DirectorySeparatorChar + directory.Name);
 				}
 				catch (Exception exception1)
 				{
@@ -320,15 +237,12 @@ namespace tallenex.Controls
 				}
 			}
 			FileInfo[] files = srcInfo.GetFiles();
-			for (int i = 0; i < (int)files.Length; i++)
+			for (int i = 0; i < files.Length; i++)
 			{
 				FileInfo fileInfo = files[i];
 				try
 				{
-					FileInfo fileInfo1 = fileInfo;
-					string str1 = destDir;
-					char directorySeparatorChar1 = Path.DirectorySeparatorChar;
-					fileInfo1.CopyTo(string.Concat(str1, directorySeparatorChar1.ToString(), fileInfo.Name), true);
+					fileInfo.CopyTo(destDir + Path.DirectorySeparatorChar + fileInfo.Name, true);
 				}
 				catch (Exception exception2)
 				{
@@ -355,13 +269,13 @@ namespace tallenex.Controls
 				}
 			}
 			FileInfo[] files = srcDir.GetFiles();
-			for (int i = 0; i < (int)files.Length; i++)
+			for (int i = 0; i < files.Length; i++)
 			{
 				FileInfo fileInfo = files[i];
 				fileInfo.CopyTo(Path.Combine(destDir.FullName, fileInfo.Name), true);
 			}
 			DirectoryInfo[] directories = srcDir.GetDirectories();
-			for (int j = 0; j < (int)directories.Length; j++)
+			for (int j = 0; j < directories.Length; j++)
 			{
 				DirectoryInfo directoryInfo = directories[j];
 				Filesystem.CopyDirectory(directoryInfo, new DirectoryInfo(Path.Combine(destDir.FullName, directoryInfo.Name)));
@@ -442,26 +356,20 @@ namespace tallenex.Controls
 				}
 				// Only the top-level entries are checked here; deeper levels are handled by the
 				// recursive call.
-				if ((int)directoryInfo.GetDirectories().Length != 0)
+				if (directoryInfo.GetDirectories().Length != 0)
 				{
 					DirectoryInfo[] directories = directoryInfo.GetDirectories();
-					for (int i = 0; i < (int)directories.Length; i++)
+					for (int i = 0; i < directories.Length; i++)
 					{
-						DirectoryInfo directoryInfo1 = directories[i];
-						string fullName = directoryInfo1.FullName;
-						string str = destDirectory;
-						char directorySeparatorChar = Path.DirectorySeparatorChar;
-						Filesystem.MoveDirectory_Recurse(fullName, string.Concat(str, directorySeparatorChar.ToString(), directoryInfo1.Name));
+						DirectoryInfo subDirectory = directories[i];
+						Filesystem.MoveDirectory_Recurse(subDirectory.FullName, destDirectory + Path.DirectorySeparatorChar + subDirectory.Name);
 					}
 				}
 				FileInfo[] files = directoryInfo.GetFiles();
-				for (int j = 0; j < (int)files.Length; j++)
+				for (int j = 0; j < files.Length; j++)
 				{
 					FileInfo fileInfo = files[j];
-					FileInfo fileInfo1 = fileInfo;
-					string str1 = destDirectory;
-					char directorySeparatorChar1 = Path.DirectorySeparatorChar;
-					fileInfo1.MoveTo(string.Concat(str1, directorySeparatorChar1.ToString(), fileInfo.Name));
+					fileInfo.MoveTo(destDirectory + Path.DirectorySeparatorChar + fileInfo.Name);
 				}
 			}
 			catch (Exception exception)
@@ -478,71 +386,29 @@ namespace tallenex.Controls
 		{
 			try
 			{
-				string str = fromPath;
-				char directorySeparatorChar = Path.DirectorySeparatorChar;
-				if (Directory.Exists(string.Concat(str, directorySeparatorChar.ToString(), "Backups")))
+				if (Directory.Exists(fromPath + Path.DirectorySeparatorChar + "Backups"))
 				{
-					string str1 = fromPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					string str2 = string.Concat(str1, directorySeparatorChar.ToString(), "Backups");
-					string str3 = toPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					Filesystem.CopyDirectory(str2, string.Concat(str3, directorySeparatorChar.ToString(), "Backups"));
+					Filesystem.CopyDirectory(fromPath + Path.DirectorySeparatorChar + "Backups", toPath + Path.DirectorySeparatorChar + "Backups");
 				}
-				string str4 = fromPath;
-				directorySeparatorChar = Path.DirectorySeparatorChar;
-				if (Directory.Exists(string.Concat(str4, directorySeparatorChar.ToString(), "Config")))
+				if (Directory.Exists(fromPath + Path.DirectorySeparatorChar + "Config"))
 				{
-					string str5 = fromPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					string str6 = string.Concat(str5, directorySeparatorChar.ToString(), "Config");
-					string str7 = toPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					Filesystem.CopyDirectory(str6, string.Concat(str7, directorySeparatorChar.ToString(), "Config"));
+					Filesystem.CopyDirectory(fromPath + Path.DirectorySeparatorChar + "Config", toPath + Path.DirectorySeparatorChar + "Config");
 				}
-				string str8 = fromPath;
-				directorySeparatorChar = Path.DirectorySeparatorChar;
-				if (Directory.Exists(string.Concat(str8, directorySeparatorChar.ToString(), "FileParser")))
+				if (Directory.Exists(fromPath + Path.DirectorySeparatorChar + "FileParser"))
 				{
-					string str9 = fromPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					string str10 = string.Concat(str9, directorySeparatorChar.ToString(), "FileParser");
-					string str11 = toPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					Filesystem.CopyDirectory(str10, string.Concat(str11, directorySeparatorChar.ToString(), "FileParser"));
+					Filesystem.CopyDirectory(fromPath + Path.DirectorySeparatorChar + "FileParser", toPath + Path.DirectorySeparatorChar + "FileParser");
 				}
-				string str12 = fromPath;
-				directorySeparatorChar = Path.DirectorySeparatorChar;
-				if (Directory.Exists(string.Concat(str12, directorySeparatorChar.ToString(), "Formats")))
+				if (Directory.Exists(fromPath + Path.DirectorySeparatorChar + "Formats"))
 				{
-					string str13 = fromPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					string str14 = string.Concat(str13, directorySeparatorChar.ToString(), "Formats");
-					string str15 = toPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					Filesystem.CopyDirectory(str14, string.Concat(str15, directorySeparatorChar.ToString(), "Formats"));
+					Filesystem.CopyDirectory(fromPath + Path.DirectorySeparatorChar + "Formats", toPath + Path.DirectorySeparatorChar + "Formats");
 				}
-				string str16 = fromPath;
-				directorySeparatorChar = Path.DirectorySeparatorChar;
-				if (Directory.Exists(string.Concat(str16, directorySeparatorChar.ToString(), "Histories")))
+				if (Directory.Exists(fromPath + Path.DirectorySeparatorChar + "Histories"))
 				{
-					string str17 = fromPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					string str18 = string.Concat(str17, directorySeparatorChar.ToString(), "Histories");
-					string str19 = toPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					Filesystem.CopyDirectory(str18, string.Concat(str19, directorySeparatorChar.ToString(), "Histories"));
+					Filesystem.CopyDirectory(fromPath + Path.DirectorySeparatorChar + "Histories", toPath + Path.DirectorySeparatorChar + "Histories");
 				}
-				string str20 = fromPath;
-				directorySeparatorChar = Path.DirectorySeparatorChar;
-				if (Directory.Exists(string.Concat(str20, directorySeparatorChar.ToString(), "LogFiles")))
+				if (Directory.Exists(fromPath + Path.DirectorySeparatorChar + "LogFiles"))
 				{
-					string str21 = fromPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					string str22 = string.Concat(str21, directorySeparatorChar.ToString(), "LogFiles");
-					string str23 = toPath;
-					directorySeparatorChar = Path.DirectorySeparatorChar;
-					Filesystem.CopyDirectory(str22, string.Concat(str23, directorySeparatorChar.ToString(), "LogFiles"));
+					Filesystem.CopyDirectory(fromPath + Path.DirectorySeparatorChar + "LogFiles", toPath + Path.DirectorySeparatorChar + "LogFiles");
 				}
 			}
 			catch (Exception exception)
