@@ -308,15 +308,15 @@ namespace LorbeLia
                 // reports as a read error.
                 string sDateTime = PrinterDriver.PrinterDateTime;
 
-                string s1 = sDateTime.Substring(0, 8);
+                string sDate = sDateTime.Substring(0, 8);
 
-                string s2 = sDateTime.Substring(8, 6).Replace("/", ".");
+                string sTime = sDateTime.Substring(8, 6).Replace("/", ".");
 
                 pickerTime.Format = DateTimePickerFormat.Custom;
 
                 pickerTime.CustomFormat = "HH:mm:ss";
 
-                if (DateTime.TryParseExact(s2, "HHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dd))
+                if (DateTime.TryParseExact(sTime, "HHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dd))
                 {
                     pickerTime.MinDate = DateTimePicker.MinimumDateTime;
                     pickerTime.MaxDate = DateTimePicker.MaximumDateTime;
@@ -329,7 +329,7 @@ namespace LorbeLia
 
                 pickerDate.CustomFormat = Application.CurrentCulture.DateTimeFormat.ShortDatePattern;
 
-                if (DateTime.TryParseExact(s1, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dd))
+                if (DateTime.TryParseExact(sDate, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dd))
                 {
                     try
                     {
@@ -581,9 +581,9 @@ namespace LorbeLia
                 // the firmware version. A shorter reply is treated as a lost connection.
                 if (c10.Length >= 4)
                 {
-                    lbStLanguage.Text = @c10[2];
+                    lbStLanguage.Text = c10[2];
 
-                    lbStFirmwareVersion.Text = @c10[3];
+                    lbStFirmwareVersion.Text = c10[3];
                 }
                 else
                 {
@@ -1364,41 +1364,41 @@ namespace LorbeLia
                     type = regex2.Replace(type, "", 1);
                 }
 
-                colInfo.RestartNeeded = (tmpconfig.RESTART_NEEDED);
+                colInfo.RestartNeeded = tmpconfig.RESTART_NEEDED;
 
-                colInfo.Debug = (tmpconfig.DEBUG);
+                colInfo.Debug = tmpconfig.DEBUG;
 
-                colInfo.IdleOnly = (tmpconfig.IDLE_ONLY);
+                colInfo.IdleOnly = tmpconfig.IDLE_ONLY;
 
-                colInfo.UnitName = (tmpconfig.UNIT);
+                colInfo.UnitName = tmpconfig.UNIT;
 
                 try
                 {
-                    if (type.Contains("[".ToCharArray()[0]))
+                    if (type.Contains('['))
                     {
                         // The first bound is the maximum and the optional second one is the
                         // minimum. For example, "UINT16[500,10]" gives Max 500 and Min 10.
-                        var minmax = type.Split("[".ToCharArray()[0])[1].Split("]".ToCharArray()[0])[0].Split(",".ToCharArray()[0]);
+                        var bounds = type.Split('[')[1].Split(']')[0].Split(',');
 
                         colInfo.Min = 0;
                         // A negative or non-numeric first bound makes uint.Parse throw. Type then
                         // stays null and the key is dropped from the list.
-                        colInfo.Max = uint.Parse(minmax[0]);
+                        colInfo.Max = uint.Parse(bounds[0]);
 
-                        if (minmax.Length > 1)
+                        if (bounds.Length > 1)
                         {
-                            colInfo.Min = Convert.ToInt32(minmax[1]);
+                            colInfo.Min = Convert.ToInt32(bounds[1]);
                         }
                     }
 
                     // Removes the range and any leftover '>'. For example, "UINT16[500,10]"
                     // becomes "UINT16" and "UINT8>" becomes "UINT8". The case is kept, and every
                     // later switch lower-cases it first.
-                    colInfo.Type = (type.Split("[".ToCharArray()[0])[0].Replace(">", ""));
+                    colInfo.Type = type.Split('[')[0].Replace(">", "");
 
-                    colInfo.Name = (configKey);
+                    colInfo.Name = configKey;
 
-                    colInfo.Description = (PrinterDriver.GetString(configKey, CultureInfo.CurrentUICulture));
+                    colInfo.Description = PrinterDriver.GetString(configKey, CultureInfo.CurrentUICulture);
 
                     if (!KVP.ContainsKey(colInfo.Description))
                     {
@@ -1411,7 +1411,7 @@ namespace LorbeLia
                     {
                         case "ip":
                             {
-                                colInfo.Alphanumeric = (true);
+                                colInfo.Alphanumeric = true;
 
                                 if (colInfo.Max > 0)
                                 {
@@ -1423,41 +1423,41 @@ namespace LorbeLia
                                 // BitConverter, which reads little-endian here. For example, 0A 00
                                 // 00 01 gives 167772161.
                                 UInt32 v1 = BitConverter.ToUInt32(defaultValueBytes.ToArray().Reverse().ToArray(), 0);
-                                colInfo.Default = (v1.ToString());
+                                colInfo.Default = v1.ToString();
                                 break;
                             }
                         case "mac":
                             {
-                                colInfo.Alphanumeric = (true);
+                                colInfo.Alphanumeric = true;
 
                                 if (colInfo.Max > 0)
                                 {
                                     colInfo.Mask = new string('a', Convert.ToInt32(colInfo.Max.ToString().Length));
                                 }
                                 UInt32 v1 = BitConverter.ToUInt32(defaultValueBytes.ToArray().Reverse().ToArray(), 0);
-                                colInfo.Default = (v1.ToString());
+                                colInfo.Default = v1.ToString();
                                 break;
                             }
                         case "ascii":
                             {
-                                colInfo.Alphanumeric = (true);
+                                colInfo.Alphanumeric = true;
 
                                 if (colInfo.Max > 0)
                                 {
                                     colInfo.Mask = new string('a', Convert.ToInt32(colInfo.Max.ToString().Length));
                                 }
-                                colInfo.Default = (Encoding.ASCII.GetString(tmpconfig.DEFAULT_VALUE));
+                                colInfo.Default = Encoding.ASCII.GetString(tmpconfig.DEFAULT_VALUE);
                                 break;
                             }
                         case "utf8":
                             {
-                                colInfo.Alphanumeric = (true);
+                                colInfo.Alphanumeric = true;
 
                                 if (colInfo.Max > 0)
                                 {
                                     colInfo.Mask = new string('a', Convert.ToInt32(colInfo.Max.ToString().Length));
                                 }
-                                colInfo.Default = (Encoding.UTF8.GetString(tmpconfig.DEFAULT_VALUE));
+                                colInfo.Default = Encoding.UTF8.GetString(tmpconfig.DEFAULT_VALUE);
                                 break;
                             }
                         case "uint8":
@@ -1466,7 +1466,7 @@ namespace LorbeLia
                                 {
                                     colInfo.Mask = new string('0', Convert.ToInt32(colInfo.Max.ToString().Length));
                                 }
-                                colInfo.IsNumeric = (true);
+                                colInfo.IsNumeric = true;
 
                                 //UINT8 has no bounds, so we take it from 0123456789 -> 0-255
                                 if ((colInfo.Min == 0) && (colInfo.Max == 0))
@@ -1474,7 +1474,7 @@ namespace LorbeLia
                                     colInfo.Min = 0;
                                     colInfo.Max = 255;
                                 }
-                                colInfo.Default = (tmpconfig.DEFAULT_VALUE[0].ToString());
+                                colInfo.Default = tmpconfig.DEFAULT_VALUE[0].ToString();
                                 break;
                             }
                         case "uint16":
@@ -1483,7 +1483,7 @@ namespace LorbeLia
                                 {
                                     colInfo.Mask = new string('0', Convert.ToInt32(colInfo.Max.ToString().Length));
                                 }
-                                colInfo.IsNumeric = (true);
+                                colInfo.IsNumeric = true;
 
                                 if ((colInfo.Min == 0) && (colInfo.Max == 0))
                                 {
@@ -1491,7 +1491,7 @@ namespace LorbeLia
                                     colInfo.Max = 65535;
                                 }
                                 // Big-endian, as for ip. For example, 01 F4 gives 500.
-                                colInfo.Default = (BitConverter.ToUInt16(defaultValueBytes.ToArray().Reverse().ToArray(), 0).ToString());
+                                colInfo.Default = BitConverter.ToUInt16(defaultValueBytes.ToArray().Reverse().ToArray(), 0).ToString();
                                 break;
                             }
                         case "uint32":
@@ -1500,7 +1500,7 @@ namespace LorbeLia
                                 {
                                     colInfo.Mask = new string('0', Convert.ToInt32(colInfo.Max.ToString().Length));
                                 }
-                                colInfo.IsNumeric = (true);
+                                colInfo.IsNumeric = true;
 
                                 if ((colInfo.Min == 0) && (colInfo.Max == 0))
                                 {
@@ -1508,7 +1508,7 @@ namespace LorbeLia
                                     colInfo.Max = 4294967295;
                                 }
                                 UInt32 v1 = BitConverter.ToUInt32(defaultValueBytes.ToArray().Reverse().ToArray(), 0);
-                                colInfo.Default = (v1.ToString());
+                                colInfo.Default = v1.ToString();
                                 break;
                             }
                         case "int8":
@@ -1517,14 +1517,14 @@ namespace LorbeLia
                                 {
                                     colInfo.Mask = new string('0', Convert.ToInt32(colInfo.Max.ToString().Length));
                                 }
-                                colInfo.IsNumeric = (true);
+                                colInfo.IsNumeric = true;
 
                                 if ((colInfo.Min == 0) && (colInfo.Max == 0))
                                 {
                                     colInfo.Min = -128;
                                     colInfo.Max = 127;
                                 }
-                                colInfo.Default = (((sbyte)tmpconfig.DEFAULT_VALUE[0]).ToString());
+                                colInfo.Default = ((sbyte)tmpconfig.DEFAULT_VALUE[0]).ToString();
                                 // A leading '#' leaves room for a minus sign in front of the digit
                                 // positions of signed types.
                                 if (!colInfo.Mask.StartsWith("#", StringComparison.Ordinal))
@@ -1539,14 +1539,14 @@ namespace LorbeLia
                                 {
                                     colInfo.Mask = new string('0', Convert.ToInt32(colInfo.Max.ToString().Length));
                                 }
-                                colInfo.IsNumeric = (true);
+                                colInfo.IsNumeric = true;
 
                                 if ((colInfo.Min == 0) && (colInfo.Max == 0))
                                 {
                                     colInfo.Min = -32768;
                                     colInfo.Max = 32767;
                                 }
-                                colInfo.Default = (BitConverter.ToInt16(defaultValueBytes.ToArray().Reverse().ToArray(), 0).ToString());
+                                colInfo.Default = BitConverter.ToInt16(defaultValueBytes.ToArray().Reverse().ToArray(), 0).ToString();
                                 if (!colInfo.Mask.StartsWith("#", StringComparison.Ordinal))
                                 {
                                     colInfo.Mask = "#" + colInfo.Mask;
@@ -1559,14 +1559,14 @@ namespace LorbeLia
                                 {
                                     colInfo.Mask = new string('0', Convert.ToInt32(colInfo.Max.ToString().Length));
                                 }
-                                colInfo.IsNumeric = (true);
+                                colInfo.IsNumeric = true;
 
                                 if ((colInfo.Min == 0) && (colInfo.Max == 0))
                                 {
                                     colInfo.Min = -2147483648;
                                     colInfo.Max = 2147483647;
                                 }
-                                colInfo.Default = (BitConverter.ToInt32(defaultValueBytes.ToArray().Reverse().ToArray(), 0).ToString());
+                                colInfo.Default = BitConverter.ToInt32(defaultValueBytes.ToArray().Reverse().ToArray(), 0).ToString();
                                 if (!colInfo.Mask.StartsWith("#", StringComparison.Ordinal))
                                 {
                                     colInfo.Mask = "#" + colInfo.Mask;
@@ -1577,7 +1577,7 @@ namespace LorbeLia
                             {
                                 colInfo.Mask = "";
 
-                                colInfo.Default = (Encoding.ASCII.GetString(tmpconfig.DEFAULT_VALUE));
+                                colInfo.Default = Encoding.ASCII.GetString(tmpconfig.DEFAULT_VALUE);
                                 break;
                             }
                         case "datetime":
@@ -1604,7 +1604,7 @@ namespace LorbeLia
                                 // ValidatingType is DateTime.
                                 colInfo.ValidatingType = typeof(DateTime);
 
-                                colInfo.Default = (Encoding.ASCII.GetString(tmpconfig.DEFAULT_VALUE));
+                                colInfo.Default = Encoding.ASCII.GetString(tmpconfig.DEFAULT_VALUE);
                                 break;
                             }
                         case "onoff":
@@ -1733,7 +1733,7 @@ namespace LorbeLia
                 {
                     string tmpVal = "";
 
-                    foreach (var str in valueString.Split(",".ToCharArray()[0]))
+                    foreach (var str in valueString.Split(','))
                     {
                         var v = float.Parse(str) / 0.0833333333;
 
@@ -1769,7 +1769,7 @@ namespace LorbeLia
                 case "ip":
                     try
                     {
-                        var splitIP = valueString.Split(".".ToCharArray()[0]);
+                        var splitIP = valueString.Split('.');
 
                         // Exactly four dotted octets from 0 to 255 give 4 bytes in the order
                         // typed.
@@ -1841,7 +1841,7 @@ namespace LorbeLia
                     if (colInfo.IsVector)
                     {
                         var tmpList = new List<byte>();
-                        var splitStr = valueString.Split(",".ToCharArray()[0]);
+                        var splitStr = valueString.Split(',');
                         foreach (var tmp in splitStr)
                         {
                             tmpList.Add(Convert.ToByte(tmp));
@@ -1858,7 +1858,7 @@ namespace LorbeLia
                     {
                         var tmpList = new List<byte>();
 
-                        var splitStr = valueString.Split(",".ToCharArray()[0]);
+                        var splitStr = valueString.Split(',');
 
                         foreach (var tmp in splitStr)
                         {
@@ -1878,7 +1878,7 @@ namespace LorbeLia
                     {
                         var tmpList = new List<byte>();
 
-                        var splitStr = valueString.Split(",".ToCharArray()[0]);
+                        var splitStr = valueString.Split(',');
 
                         foreach (var tmp in splitStr)
                         {
@@ -1900,7 +1900,7 @@ namespace LorbeLia
                     {
                         var temp = new List<byte>();
 
-                        var splitStr = valueString.Split(",".ToCharArray()[0]);
+                        var splitStr = valueString.Split(',');
 
                         foreach (var tmp in splitStr)
                         {
@@ -1918,7 +1918,7 @@ namespace LorbeLia
                     {
                         var temp = new List<byte>();
 
-                        var splitStr = valueString.Split(",".ToCharArray()[0]);
+                        var splitStr = valueString.Split(',');
 
                         foreach (var tmp in splitStr)
                         {
@@ -1956,16 +1956,14 @@ namespace LorbeLia
                     {
                         var temp = new List<byte>();
 
-                        var splitStr = valueString.Split(",".ToCharArray()[0]);
+                        var splitStr = valueString.Split(',');
 
                         foreach (var tmp in splitStr)
                         {
-                            string onoffstring = tmp;
-
                             // One byte per element: 01 for "on" in any case, otherwise 00. For
                             // example, "On,off,x" gives 01 00 00.
                             returnValue = new byte[1];
-                            if (onoffstring.ToLower() == "on")
+                            if (tmp.ToLower() == "on")
                             {
                                 returnValue = new byte[] { 0x01 };
                             }
@@ -2017,7 +2015,7 @@ namespace LorbeLia
 
                         // Each byte becomes two upper-case hex digits joined by ':'. For example,
                         // 00 1A gives "00:1A".
-                        valueString = valueString + ":" + Convert.ToString(hex, 16).PadLeft(2, "0".ToCharArray()[0]);
+                        valueString = valueString + ":" + Convert.ToString(hex, 16).PadLeft(2, '0');
                     }
                     if (valueString.Length > 1)
                     {
@@ -2219,7 +2217,7 @@ namespace LorbeLia
                 {
                     string tmp = "";
 
-                    var splitStr = valueString.Split(",".ToCharArray()[0]);
+                    var splitStr = valueString.Split(',');
 
                     foreach (var t in splitStr)
                     {
@@ -3218,7 +3216,7 @@ namespace LorbeLia
 
             int i = 0;
 
-            foreach (var str in value.Split(",".ToCharArray()[0]))
+            foreach (var str in value.Split(','))
             {
                 colInfo.Name = orgName + "_" + (i + 1);
 
@@ -3405,7 +3403,7 @@ namespace LorbeLia
 
             var ticked = false;
 
-            foreach (var value in commaSeparatedValues.Split(",".ToCharArray()[0]))
+            foreach (var value in commaSeparatedValues.Split(','))
             {
                 lst.AddRange(GetBytesFromString(colInfo, value, ref ticked));
             }
