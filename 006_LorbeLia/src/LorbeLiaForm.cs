@@ -1525,21 +1525,21 @@ namespace LorbeLia
           {
             no = i.ToString();
           }
-          string s3 = System.Text.Encoding.UTF8.GetString(_nwPrinterDriver.SendSequenceBytes("<?p," + no + ">", -1, 0));
-          s3 = s3.TrimStart('<').TrimEnd('>');
+          string row = System.Text.Encoding.UTF8.GetString(_nwPrinterDriver.SendSequenceBytes("<?p," + no + ">", -1, 0));
+          row = row.TrimStart('<').TrimEnd('>');
           // A row is used only when it is exactly 240 characters long. That is 80 three-digit
           // groups, giving 80 bytes of 8 pixels each, which fills one 640-pixel row. A row of any
           // other length adds no bytes, so the rows after it move up and the last rows of the
           // bitmap stay unset.
-          if (s3.Length == 240)
+          if (row.Length == 240)
           {
-            string f = "";
+            string group = "";
             for (int k = 0; k < 240; k = k + 3)
             {
-              f = s3.Substring(k, 3);
+              group = row.Substring(k, 3);
               // Each group is parsed by Val, so "128" gives 128. The cast to byte keeps only the
               // low eight bits of anything above 255.
-              data.Add((byte)Val(f));
+              data.Add((byte)Val(group));
             }
           }
         }
